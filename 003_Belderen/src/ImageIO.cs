@@ -87,17 +87,22 @@ public class ImageIO
     /// <summary>
     /// libgdiplus (Mono) crashes when a 24-bit bitmap that was drawn or copied is turned a quarter
     /// (RotateFlip), as the viewers' turn buttons do. A single-page 24-bit picture is therefore
-    /// handed on as a 32-bit copy with its resolution and properties (EXIF).
+    /// handed on as a 32-bit copy with its resolution and properties (EXIF). libgdiplus takes
+    /// properties only on a decoded picture, so the copy is decoded from a TIFF in memory, and the
+    /// tags of that TIFF give way to the picture's own.
     /// </summary>
     private static Image Turnable(Image image)
     {
         if (image == null || image.PixelFormat != PixelFormat.Format24bppRgb || image.GetFrameCount(FrameDimension.Page) > 1)
             return image;
-        var copy = new Bitmap(image);
-        if (image.HorizontalResolution > 0) copy.SetResolution(image.HorizontalResolution, image.VerticalResolution);
-        foreach (PropertyItem item in image.PropertyItems) copy.SetPropertyItem(item);
+        var stream = new MemoryStream();
+        using (var copy = new Bitmap(image)) copy.Save(stream, ImageFormat.Tiff);
+        var turnable = new Bitmap(stream);
+        foreach (int id in turnable.PropertyIdList) turnable.RemovePropertyItem(id);
+        foreach (PropertyItem item in image.PropertyItems) turnable.SetPropertyItem(item);
+        if (image.HorizontalResolution > 0) turnable.SetResolution(image.HorizontalResolution, image.VerticalResolution);
         image.Dispose();
-        return copy;
+        return turnable;
     }
 
     private static Image LoadFile(string filename, bool showDicomTags)

@@ -10,7 +10,7 @@ using Belderen.ListViewEx.Properties;
 
 /// <summary>
 /// A list view whose context menu exports its rows to Excel or XML and prints them through the
-/// print preview, scaled to the page width (FitToPage) and turned (Landscape) as set.
+/// print dialog, scaled to the page width (FitToPage) and turned (Landscape) as set.
 /// </summary>
 public class PrintableListView : ListView
 {
@@ -79,14 +79,14 @@ public class PrintableListView : ListView
     private void Print()
     {
         using (PrintDocument document = new PrintDocument())
-        using (PrintPreviewDialog dlg = new PrintPreviewDialog())
+        using (PrintDialog dlg = new PrintDialog())
         {
             document.DocumentName = Title;
             document.DefaultPageSettings.Landscape = Landscape;
             document.BeginPrint += (s, e) => _printRow = 0;
             document.PrintPage += PrintPage;
             dlg.Document = document;
-            dlg.ShowDialog(this);
+            if (dlg.ShowDialog(this) == DialogResult.OK) document.Print();
         }
     }
 
@@ -129,14 +129,19 @@ public class PrintableListView : ListView
         e.HasMorePages = _printRow < Items.Count;
     }
 
+    /// <summary>
+    /// One line a cell, unclipped: libgdiplus clips a printer's text to a rectangle off its place,
+    /// so rows below the first line printed nothing.
+    /// </summary>
     private void PrintLine(Graphics g, string[] cells, Font font, float y)
     {
         float x = 0;
-        for (int i = 0; i < cells.Length; i++)
-        {
-            float width = Math.Max(Columns[i].Width, 0);
-            g.DrawString(cells[i], font, Brushes.Black, new RectangleF(x, y, width, font.GetHeight(g) + 4));
-            x += width;
-        }
+        using (StringFormat format = new StringFormat(StringFormatFlags.NoWrap | StringFormatFlags.NoClip))
+            for (int i = 0; i < cells.Length; i++)
+            {
+                float width = Math.Max(Columns[i].Width, 0);
+                g.DrawString(cells[i], font, Brushes.Black, new RectangleF(x, y, width, font.GetHeight(g) + 4), format);
+                x += width;
+            }
     }
 }

@@ -128,8 +128,8 @@ namespace Belderen.Update
 				_updateWish = StartUpdate.In3Days;
 				SaveSettings(DateTime.Now.AddDays(3));
 			}
-			// Hides instead of closing, so the caller can read UserWantToStartUpdate afterwards.
-			Hide();
+			// Ends the modal dialog without disposing it, so the caller can read UserWantToStartUpdate afterwards.
+			DialogResult = DialogResult.OK;
 		}
 
 		private void AskForUpdate_Shown(object sender, EventArgs e)

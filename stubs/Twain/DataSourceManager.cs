@@ -221,7 +221,8 @@ namespace TwainDsm
         {
             float dpiX = (float)Caps[XResolution].Value, dpiY = (float)Caps[YResolution].Value;
             Size size = PaperSize();
-            var page = new Bitmap(size.Width, size.Height, PixelFormat.Format24bppRgb);
+            // 32-bit ARGB: libgdiplus crashes turning a drawn 24-bit bitmap a quarter (landscape).
+            var page = new Bitmap(size.Width, size.Height, PixelFormat.Format32bppArgb);
             page.SetResolution(dpiX, dpiY);
             using (Graphics g = Graphics.FromImage(page))
             using (var heading = new Font(FontFamily.GenericSansSerif, dpiY / 3f, FontStyle.Bold, GraphicsUnit.Pixel))

@@ -90,7 +90,7 @@ namespace Belderen.Tests.Imaging
         /// A JPEG whose EXIF block names the camera and the date (written here), with a GPS
         /// position south and west added by the GpsInfoWriter.
         /// </summary>
-        private static string Photo(string dir)
+        internal static string Photo(string dir)
         {
             string file = ConverterTests.Picture(dir, "photo.jpg", 64, 48);
             byte[] make = Encoding.ASCII.GetBytes("Stand-in Camera\0"), date = Encoding.ASCII.GetBytes("2024:05:01 10:20:30\0");
@@ -121,7 +121,7 @@ namespace Belderen.Tests.Imaging
 
         private static void Run(string file, Action<FormExif> test)
         {
-            using (var image = (Bitmap)Image.FromFile(file)) Run(image, test);
+            using (var image = (Bitmap)ImageIO.Load(file, false)) Run(image, test);
         }
 
         private static void Run(Bitmap image, Action<FormExif> test)

@@ -83,18 +83,26 @@ namespace Belderen.Tests.Imaging
             }
         }
 
+        /// <summary>A BMP, a PNG with gAMA (ImageMagick writes it) and a JPEG with EXIF keep their properties.</summary>
         [Fact]
-        public void A24BitPictureTurnsAQuarterAfterItWasShown()
+        public void A24BitPictureKeepsItsPropertiesAndTurnsAQuarterAfterItWasShown()
         {
             Convert("-size 30x20 xc:red -type TrueColor BMP3:\"" + File("t.bmp") + "\"");
-            using (var image = ImageIO.Load(File("t.bmp"), false))
-            using (var screen = new Bitmap(40, 40))
-            using (var g = Graphics.FromImage(screen))
-            {
-                g.DrawImage(image, 0, 0);
-                image.RotateFlip(RotateFlipType.Rotate90FlipNone);
-                Assert.Equal(new Size(20, 30), image.Size);
-            }
+            Convert("-size 30x20 xc:red -type TrueColor PNG24:\"" + File("t.png") + "\"");
+            string dir = ConverterTests.TempDir();
+            var pictures = new[] { Tuple.Create(File("t.bmp"), 0), Tuple.Create(File("t.png"), 0x0301), Tuple.Create(ExifTests.Photo(dir), 0x010F) };
+            foreach (var picture in pictures)
+                using (var image = ImageIO.Load(picture.Item1, false))
+                using (var screen = new Bitmap(80, 80))
+                using (var g = Graphics.FromImage(screen))
+                {
+                    Size size = image.Size;
+                    Assert.True(picture.Item2 == 0 || image.PropertyIdList.Contains(picture.Item2), picture.Item1);
+                    g.DrawImage(image, 0, 0);
+                    image.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                    Assert.Equal(new Size(size.Height, size.Width), image.Size);
+                }
+            Directory.Delete(dir, true);
         }
 
         [Fact]

@@ -109,21 +109,29 @@ namespace Belderen.Tests.ListView
             }
         }
 
+        /// <summary>Print... on the CUPS queue that writes PDF files into ~/PDF (set up by .ci/run).</summary>
         [Fact]
-        public void PrintShowsThePreviewOfTheRows()
+        public void PrintSendsTheRowsToThePrinter()
         {
+            string folder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            DateTime start = DateTime.Now.AddSeconds(-1);
             using (var form = new Form())
             {
-                PrintableListView list = List(form, new[] { "Make", "Canon" });
-                list.Landscape = true;
-                list.FitToPage = true;
-                PrintPreviewDialog preview = null;
-                using (var d = new Dialogs(f => { preview = f as PrintPreviewDialog; Application.DoEvents(); f.Close(); }))
-                {
+                PrintableListView list = List(form, new[] { "Make", "Canon" }, new[] { "Model", "EOS 5D" });
+                using (new Dialogs(f => f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick()))
                     list.ContextMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "Print...").PerformClick();
-                    Assert.Single(d.Seen);
-                }
-                Assert.NotNull(preview);
+            }
+            FileInfo pdf = null;
+            for (DateTime end = DateTime.Now.AddSeconds(60); pdf == null && DateTime.Now < end; System.Threading.Thread.Sleep(500))
+                pdf = Directory.Exists(folder) ? new DirectoryInfo(folder).GetFiles("*.pdf").FirstOrDefault(f => f.LastWriteTime > start && f.Length > 0) : null;
+            Assert.NotNull(pdf);
+            System.Threading.Thread.Sleep(1000);
+            using (var gs = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gs", "-q -sDEVICE=txtwrite -o - \"" + pdf.FullName + "\"") { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                string text = gs.StandardOutput.ReadToEnd();
+                pdf.Delete();
+                Assert.Contains("Model", text);
+                Assert.Contains("EOS 5D", text);
             }
         }
 

@@ -93,6 +93,34 @@ namespace Belderen.Tests.Twain
         }
 
         [Fact]
+        public void LandscapeScansArriveTurned()
+        {
+            using (var form = new FormScan(true))
+            using (new Dialogs())
+            {
+                form.Show();
+                var twain = Belderen.Twain.TwainLib.Twain.GetInstance();
+                var capabilities = new TwCapabilities(twain.AppID, twain.Srcds);
+                try
+                {
+                    foreach (TwOrientation orientation in new[] { TwOrientation.ROT90, TwOrientation.ROT270 })
+                    {
+                        capabilities.Apply(TwCap.ICAP_ORIENTATION, orientation);
+                        int pages = form.FileList.Count;
+                        Click(form, "toolStripButtonTwain");
+                        for (DateTime end = DateTime.Now.AddSeconds(30); form.FileList.Count == pages && DateTime.Now < end;) Application.DoEvents();
+                        using (var page = new Bitmap(form.FileList.Last()))
+                            Assert.True(page.Width > page.Height, orientation + ": " + page.Size);
+                    }
+                }
+                finally
+                {
+                    capabilities.Apply(TwCap.ICAP_ORIENTATION, TwOrientation.ROT0);
+                }
+            }
+        }
+
+        [Fact]
         public void CopyStationPrintsItsOneBatchOnly()
         {
             using (var form = new FormScan(true))

@@ -38,6 +38,21 @@ namespace Belderen.Tests.Update
             Assert.NotEqual(AskForUpdate.StartUpdate.Now, Ask(null).UserWantToStartUpdate);
         }
 
+        [Fact]
+        public void OkGivesTheOwnerWindowBack()
+        {
+            using (var owner = new Form())
+            {
+                owner.Show();
+                var form = new AskForUpdate(_product);
+                using (new Dialogs(f => ((Button)f.Controls["buttonOK"]).PerformClick()))
+                    form.ShowDialog(owner);
+                Application.DoEvents();
+                Assert.True(owner.Enabled && owner.CanFocus);
+                Assert.Equal(AskForUpdate.StartUpdate.Now, form.UserWantToStartUpdate);
+            }
+        }
+
         /// <summary>Shows the dialog and picks the named choice with OK, or closes the window when null.</summary>
         private AskForUpdate Ask(string choice)
         {

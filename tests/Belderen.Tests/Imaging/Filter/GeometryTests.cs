@@ -8,10 +8,13 @@ namespace Belderen.Tests.Imaging.Filter
     public class GeometryTests
     {
         [Fact]
-        public void FlipMovesAKnownPixel()
+        public void FlipMovesAKnownPixelOfALoadedPicture()
         {
-            using (Bitmap b = TestImage.Gradient())
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".png");
+            using (Bitmap gradient = TestImage.Gradient()) gradient.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            using (var b = (Bitmap)ImageIO.Load(file, false))
             {
+                System.IO.File.Delete(file);
                 Assert.True(BitmapFilter.Flip(b, true, false));
                 Assert.Equal(10 + 20 * 7, b.GetPixel(0, 0).R);
                 Assert.True(BitmapFilter.Flip(b, true, true));

@@ -16,12 +16,25 @@ namespace Belderen.Imaging.Filter
 
         #region Colour
 
+        /// <summary>
+        /// Mirrors the bitmap in place. RGB pixels are moved here, as libgdiplus ignores an in-place
+        /// flip of a loaded or copied bitmap; other formats go through RotateFlip.
+        /// </summary>
         public static bool Flip(Bitmap b, bool horizontal, bool vertical)
         {
             if (b == null) return false;
-            if (horizontal || vertical)
+            if (!horizontal && !vertical) return true;
+            if (!Pixels.CanEdit(b))
+            {
                 b.RotateFlip(horizontal && vertical ? RotateFlipType.RotateNoneFlipXY
                     : horizontal ? RotateFlipType.RotateNoneFlipX : RotateFlipType.RotateNoneFlipY);
+                return true;
+            }
+            Pixels p = Pixels.Read(b), q = p.Clone();
+            for (int y = 0; y < p.Height; y++)
+                for (int x = 0; x < p.Width; x++)
+                    Buffer.BlockCopy(p.Data, p.At(horizontal ? p.Width - 1 - x : x, vertical ? p.Height - 1 - y : y), q.Data, q.At(x, y), 4);
+            q.Write(b);
             return true;
         }
 
