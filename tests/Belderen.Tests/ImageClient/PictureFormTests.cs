@@ -7,10 +7,13 @@ namespace Belderen.Tests.ImageClient
     using System.Drawing.Imaging;
     using System.Globalization;
     using System.IO;
+    using System.Linq;
     using System.Reflection;
     using System.Threading;
     using System.Windows.Forms;
     using Belderen.Image.Client.Forms;
+    using Belderen.Imaging.Exif;
+    using Belderen.Tests.Imaging;
     using Belderen.Tests.Imaging.Filter;
     using Microsoft.Win32;
     using Xunit;
@@ -254,6 +257,41 @@ namespace Belderen.Tests.ImageClient
                 Click(form, "aboutToolStripMenuItem");
                 Assert.Single(dialogs.Seen);
             }
+        }
+
+        /// <summary>Tools > Exif on an opened camera photo; Write GPS over that photo, which the viewer then reloads.</summary>
+        [Fact]
+        public void ToolsExifListsTheCameraAndWritesGpsIntoTheOpenedPhoto()
+        {
+            string dir = ConverterTests.TempDir(), file = ExifTests.Photo(dir), make = null;
+            using (var form = Open(file))
+            {
+                Dialogs dialogs;
+                using (dialogs = new Dialogs(f =>
+                {
+                    if (f is FormExif)
+                    {
+                        make = ((ListView)f.Controls.Find("listView1", true)[0]).Items.Cast<ListViewItem>().First(i => i.Text == "Equip Make").SubItems[1].Text;
+                        // After this answer (as Save below), so that the dialogs it opens are answered too.
+                        f.BeginInvoke(new Action(() =>
+                        {
+                            ((ToolStrip)f.Controls.Find("toolStrip1", true)[0]).Items["toolStripButtonWriteGPS"].PerformClick();
+                            f.Close();
+                        }));
+                    }
+                    else if (f is FormGps) { ((FormGps)f).LatitudeHour = 47; f.DialogResult = DialogResult.OK; }
+                    else if (f.Text == "Save As") f.BeginInvoke(new Action(() => Dialogs.Answer(f, file, "Save")));
+                    else f.DialogResult = DialogResult.OK;
+                }))
+                    Click(form, "exifInfoToolStripMenuExifInfo");
+                // The Exif window, the GPS dialog, Save As and its question to overwrite: no error.
+                Assert.Equal(4, dialogs.Seen.Count);
+                Assert.Equal("Stand-in Camera", make);
+                Assert.Equal(new Size(64, 48), Current(form).Size);
+                PropertyItem latitude = Current(form).GetPropertyItem(0x0002);
+                Assert.Equal(47, BitConverter.ToInt32(latitude.Value, 0));
+            }
+            Directory.Delete(dir, true);
         }
 
         [Fact]

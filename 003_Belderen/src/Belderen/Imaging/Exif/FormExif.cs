@@ -273,9 +273,13 @@ namespace Belderen.Imaging.Exif
                _filename = sf.FileName;
             }
 
-            // Lets the owner release an existing file before it is overwritten.
+            // Lets the owner release an existing file before it is overwritten. The owner may
+            // dispose the picture it handed in, so a copy of it is kept first.
             if (System.IO.File.Exists(_filename))
+            {
+               _bitmap = (Bitmap)_bitmap.Clone();
                DoUnloadImage(this, null);
+            }
 
             // The bitmap is saved first, because the GPS tags are then written into the file on
             // disk.
