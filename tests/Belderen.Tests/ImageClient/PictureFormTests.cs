@@ -7,7 +7,6 @@ namespace Belderen.Tests.ImageClient
     using System.Drawing.Imaging;
     using System.Globalization;
     using System.IO;
-    using System.Linq;
     using System.Reflection;
     using System.Threading;
     using System.Windows.Forms;
@@ -271,7 +270,7 @@ namespace Belderen.Tests.ImageClient
                 {
                     if (f is FormExif)
                     {
-                        make = ((ListView)f.Controls.Find("listView1", true)[0]).Items.Cast<ListViewItem>().First(i => i.Text == "Equip Make").SubItems[1].Text;
+                        make = ExifTests.Rows(f)["Equip Make"];
                         // After this answer (as Save below), so that the dialogs it opens are answered too.
                         f.BeginInvoke(new Action(() =>
                         {

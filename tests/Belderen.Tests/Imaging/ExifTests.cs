@@ -114,7 +114,7 @@ namespace Belderen.Tests.Imaging
             return BitConverter.GetBytes((short)tag).Concat(BitConverter.GetBytes((short)2)).Concat(BitConverter.GetBytes(count)).Concat(BitConverter.GetBytes(offset));
         }
 
-        private static Dictionary<string, string> Rows(Form form)
+        internal static Dictionary<string, string> Rows(Form form)
         {
             return ((ListView)form.Controls.Find("listView1", true)[0]).Items.Cast<ListViewItem>().ToDictionary(i => i.Text, i => i.SubItems[1].Text);
         }

@@ -17,7 +17,7 @@ namespace Belderen.Imaging.Filter
         #region Colour
 
         /// <summary>
-        /// Mirrors the bitmap in place. RGB pixels are moved here, as libgdiplus ignores an in-place
+        /// Mirrors the bitmap in place. RGB pixels are moved by Displace, as libgdiplus ignores an in-place
         /// flip of a loaded or copied bitmap; other formats go through RotateFlip.
         /// </summary>
         public static bool Flip(Bitmap b, bool horizontal, bool vertical)
@@ -30,12 +30,12 @@ namespace Belderen.Imaging.Filter
                     : horizontal ? RotateFlipType.RotateNoneFlipX : RotateFlipType.RotateNoneFlipY);
                 return true;
             }
-            Pixels p = Pixels.Read(b), q = p.Clone();
-            for (int y = 0; y < p.Height; y++)
-                for (int x = 0; x < p.Width; x++)
-                    Buffer.BlockCopy(p.Data, p.At(horizontal ? p.Width - 1 - x : x, vertical ? p.Height - 1 - y : y), q.Data, q.At(x, y), 4);
-            q.Write(b);
-            return true;
+            int right = b.Width - 1, bottom = b.Height - 1;
+            return Displace(b, false, (int x, int y, out double sx, out double sy) =>
+            {
+                sx = horizontal ? right - x : x;
+                sy = vertical ? bottom - y : y;
+            });
         }
 
         public static bool Invert(Bitmap b)
