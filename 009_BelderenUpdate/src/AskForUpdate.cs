@@ -60,8 +60,8 @@ namespace Belderen.Update
 				softwarekey = currentUser.OpenSubKey(_regUpdatePath + @"\" + _update, true);
 				if (softwarekey == null)
 				{
-					// The returned key is discarded and the key is reopened writable.
-					currentUser.CreateSubKey(_regUpdatePath + @"\" + _update);
+					// The created key is closed and the key is reopened writable.
+					currentUser.CreateSubKey(_regUpdatePath + @"\" + _update).Close();
 					softwarekey = currentUser.OpenSubKey(_regUpdatePath + @"\" + _update, true);
 				}
 				if (softwarekey == null) return null;
@@ -93,7 +93,7 @@ namespace Belderen.Update
 				softwarekey = currentUser.OpenSubKey(_regUpdatePath + @"\" + _update, true);
 				if (softwarekey == null)
 				{
-					currentUser.CreateSubKey(_regUpdatePath + @"\" + _update);
+					currentUser.CreateSubKey(_regUpdatePath + @"\" + _update).Close();
 					softwarekey = currentUser.OpenSubKey(_regUpdatePath + @"\" + _update, true);
 				}
 				softwarekey?.SetValue(_update, askingAgain);

@@ -124,10 +124,9 @@ namespace Belderen.ListViewEx.Export
             {
                 ListViewItem.ListViewSubItemCollection subItems = item.SubItems;
 
-                // Reads exactly one sub-item per column. An item with fewer sub-items than columns
-                // makes subItems[i] throw.
+                // Reads one sub-item per column; columns past an item's last sub-item stay empty.
                 for (int i = 0; i < items.Length; i++)
-                    items[i] = subItems[i].Text;  
+                    items[i] = i < subItems.Count ? subItems[i].Text : string.Empty;  
                 
                 dataTable.Rows.Add(items);
             }

@@ -51,10 +51,10 @@ namespace Belderen.ListViewEx.Export
                 {
                     ListViewItem.ListViewSubItemCollection subItems = item.SubItems;
 
-                    // One sub-item is read per column header; items with fewer sub-items throw and
-                    // are reported through the catch.
+                    // One sub-item is read per column header; columns past an item's last sub-item
+                    // stay empty.
                     for (int i = 0; i < items.Length; i++)
-                        items[i] = subItems[i].Text;  
+                        items[i] = i < subItems.Count ? subItems[i].Text : string.Empty;  
                 
                     dataTable.Rows.Add(items);
                 }

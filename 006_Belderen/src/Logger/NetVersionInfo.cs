@@ -245,8 +245,8 @@ namespace Belderen.Logger {
             }
         }
         /// <summary>
-        /// Reads the same key and value as Net40FullVersion, so both lines of output always show
-        /// the same string. No separate 4.5 subkey is read here.
+        /// Reads the same key and value as Net40FullVersion; 4.5 and later update that key in place
+        /// and add the "Release" value, so without it the result is an empty string.
         /// </summary>
         public static string Net45FullVersion {
             get {
@@ -255,7 +255,7 @@ namespace Belderen.Logger {
                 try {
                     lm = Registry.LocalMachine;
                     childKey = lm.OpenSubKey(RegPath + "\\v4\\Full");
-                    return (childKey == null) ? string.Empty : childKey.GetValue("Version").ToString();
+                    return (childKey == null || childKey.GetValue("Release") == null) ? string.Empty : childKey.GetValue("Version").ToString();
                 } catch (Exception ex) {
                     Log.Error(ex);
                     return string.Empty;

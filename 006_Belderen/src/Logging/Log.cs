@@ -66,6 +66,7 @@ namespace Belderen.Logging {
                     string appData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
                     appender.File = Path.Combine(appData, "Default.log");
                     appender.AppendToFile = true;
+                    appender.ActivateOptions();
                     log4net.Config.BasicConfigurator.Configure(appender);
                 }
             } catch {
@@ -77,6 +78,7 @@ namespace Belderen.Logging {
                 string appData = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
                 appender.File = Path.Combine(appData, "Default.log");
                 appender.AppendToFile = true;
+                appender.ActivateOptions();
                 log4net.Config.BasicConfigurator.Configure(appender);
             }
 

@@ -85,13 +85,14 @@ namespace Belderen.Tests.ListView
             using (var form = new Form())
             {
                 string suggested = null;
-                Click(List(form, new[] { "Make", "Canon" }, new[] { "Model", "EOS 5D" }), "Export to XML", "exif.xml", s => suggested = s);
+                Click(List(form, new[] { "Make", "Canon" }, new[] { "Model", "EOS 5D" }, new[] { "Flash" }), "Export to XML", "exif.xml", s => suggested = s);
                 Assert.Equal("Exif Info.xml", Path.GetFileName(suggested));
                 var ds = new DataSet();
                 ds.ReadXml(Path.Combine(_dir, "exif.xml"));
                 DataTable table = ds.Tables["DataTable"];
-                Assert.Equal(2, table.Rows.Count);
+                Assert.Equal(3, table.Rows.Count);
                 Assert.Equal("EOS 5D", table.Rows[1]["Value"]);
+                Assert.Equal("Flash", table.Rows[2]["Description"]);
             }
         }
 
@@ -136,11 +137,15 @@ namespace Belderen.Tests.ListView
         }
 
         [Fact]
-        public void SpreadsheetMLCreatedDateIsUtcWithOneZ()
+        public void SpreadsheetMLOfAListWithAShortRowHasEveryRowAndCreatedDateIsUtcWithOneZ()
         {
-            var table = new DataTable("DataTable");
-            table.Columns.Add("Value", typeof(string));
-            table.Rows.Add("Canon");
+            var list = new ListView();
+            list.Columns.Add("Description");
+            list.Columns.Add("Value");
+            list.Items.Add(new ListViewItem(new[] { "Make", "Canon" }));
+            list.Items.Add(new ListViewItem("Flash"));
+            DataTable table = ListViewEx.Export.Excel2007.ListViewToDataSet(list);
+            Assert.Equal(new object[] { "Flash", "" }, table.Rows[1].ItemArray);
             Directory.CreateDirectory(_dir);
             string file = Path.Combine(_dir, "sheet.xml");
             ListViewEx.Export.Excel2007.ExportDataTableToWorksheet(table, file);

@@ -184,6 +184,7 @@ namespace Belderen.BarCode.Client
             {
                 rkSoftware = Registry.CurrentUser;
                 registryKey = rkSoftware.OpenSubKey(RegPathSettings);
+                registryKey?.Close();
                 if (registryKey != null)
                     rkSoftware.DeleteSubKeyTree(RegPathSettings);
                 registryKey = rkSoftware.CreateSubKey(RegPathSettings);
