@@ -11,7 +11,10 @@ namespace Edifact2
             byte[] buffer = new byte[count];
             try
             {
-                stream.Read(buffer, 0, (int)count);
+                // A stream may deliver fewer bytes per call, so reading goes on until count or its end.
+                int read = 0, n;
+                while (read < count && (n = stream.Read(buffer, read, (int)count - read)) > 0)
+                    read += n;
             }
             catch (IOException)
             {

@@ -22,5 +22,16 @@ namespace Belderen.Tests.Imaging
                 GeneralSettings.Globalization.CultureName = before;
             }
         }
+
+        [Fact]
+        public void ShowVersionLeavesNoWindowBehindOnceClosed()
+        {
+            using (var about = new About())
+            using (new Dialogs())
+            {
+                about.ShowVersion();
+                Assert.False(about.Visible);
+            }
+        }
     }
 }

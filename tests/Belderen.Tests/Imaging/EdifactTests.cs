@@ -60,6 +60,20 @@ namespace Belderen.Tests.Imaging
             Assert.Contains("SureName: Müller", nodes);
         }
 
+        [Fact]
+        public void ReadStreamReadsOnWhenAStreamDeliversLittleAtATime()
+        {
+            var read = typeof(EdiFactIO).Assembly.GetType("Edifact2.Utils").GetMethod("ReadStream");
+            Assert.Equal(new byte[] { 1, 2, 3 }, read.Invoke(null, new object[] { new Trickle(new byte[] { 1, 2, 3 }), 3u }));
+        }
+
+        private class Trickle : MemoryStream
+        {
+            public Trickle(byte[] data) : base(data) { }
+
+            public override int Read(byte[] buffer, int offset, int count) => base.Read(buffer, offset, Math.Min(count, 1));
+        }
+
         private static System.Collections.Generic.IEnumerable<TreeNode> Flatten(TreeNode node)
         {
             return new[] { node }.Concat(node.Nodes.Cast<TreeNode>().SelectMany(Flatten));

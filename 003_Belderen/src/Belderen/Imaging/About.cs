@@ -155,7 +155,6 @@ namespace Belderen.Imaging
     {
       ShowDialog();
       Refresh();
-      base.Show();
     }
 
     #region Control Events

@@ -195,7 +195,10 @@ namespace Belderen.Imaging
             for (int j = 0; j < _width; j++)
             {
                if (color[j, i] == f1)
+               {
                   color[j, i] = f2;
+                  _modified = true;
+               }
             }
          }
       }
@@ -254,10 +257,6 @@ namespace Belderen.Imaging
       /// </summary>
       public Bitmap GetTransparent(Color transparentColor, byte tranparenz)
       {
-         // A 32-bit ARGB source is returned unchanged and the colour is not made transparent.
-         if (_pixelFormat == PixelFormat.Format32bppArgb) 
-            return _image;
-
          // Four bytes per pixel are already a multiple of four, so this stride needs no padding.
          int stride = _width * 4;
 
@@ -390,12 +389,12 @@ namespace Belderen.Imaging
          {            
             for (int j = 0; j < _width; j++)
             {
-               // Two pixels share one byte; even columns take the low four bits and odd columns
-               // the high four bits.
+               // Two pixels share one byte; even columns take the high four bits and odd columns
+               // the low four bits.
                if (j % 2 == 0)
-                  color[j, i] = _colorPalette.Entries[LowByte(_pictureData[i * _stride + j / 2])];
-               else
                   color[j, i] = _colorPalette.Entries[HighByte(_pictureData[i * _stride + j / 2])];
+               else
+                  color[j, i] = _colorPalette.Entries[LowByte(_pictureData[i * _stride + j / 2])];
             }
          }
       }

@@ -131,10 +131,10 @@ namespace Belderen.Imaging
          // SRCCOPY copies the pixels shown on screen in the region unchanged; the float
          // coordinates are truncated to whole pixels.
          BitBlt(targetDCHndl, 0, 0, (int)rect.Width, (int)rect.Height, sourceDCHndl, (int)rect.X, (int)rect.Y, (uint)Gdi32Invoke.TernaryRasterOperations.SRCCOPY);
-         Bitmap returnBitmap = (Bitmap)sourceBitmap.Clone();
 
          sourceGraphics.ReleaseHdc(sourceDCHndl);
          graphicsImage.ReleaseHdc(targetDCHndl);
+         Bitmap returnBitmap = (Bitmap)sourceBitmap.Clone();
 
          sourceGraphics.Dispose();
          sourceBitmap.Dispose();

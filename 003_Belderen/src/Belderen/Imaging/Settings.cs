@@ -177,7 +177,7 @@ namespace Belderen.Imaging
 				currentRK = Registry.CurrentUser;
         		rk = currentRK.OpenSubKey(RegPathSettings);
 
-				if(rk!=null) currentRK.DeleteSubKeyTree(RegPathSettings);
+				if(rk!=null) { rk.Close(); currentRK.DeleteSubKeyTree(RegPathSettings); }
 
 				rk = currentRK.CreateSubKey(RegPathSettings);
 				// A bool is stored as the string "True" or "False", and Convert.ToBoolean in

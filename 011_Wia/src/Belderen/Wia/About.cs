@@ -157,7 +157,6 @@ namespace Belderen.Wia
         {
             int nRet = (int)this.ShowDialog();
             this.Refresh();
-            this.Show();
         }
 
         private void btnOK_Click(object sender, System.EventArgs e)

@@ -97,6 +97,32 @@ namespace Belderen.Tests.Imaging.Filter
             }
         }
 
+        [Fact]
+        public void BitmapUtilReadsNibblesLeftFirstAndKeepsColourEdits()
+        {
+            using (var four = new Bitmap(2, 1, PixelFormat.Format4bppIndexed))
+            {
+                BitmapData data = four.LockBits(new Rectangle(0, 0, 2, 1), ImageLockMode.WriteOnly, four.PixelFormat);
+                System.Runtime.InteropServices.Marshal.WriteByte(data.Scan0, 0x1F);
+                four.UnlockBits(data);
+                var util = new BitmapUtil(four);
+                Assert.Equal(four.Palette.Entries[1], util.GetPixel(0, 0));
+                Assert.Equal(four.Palette.Entries[15], util.GetPixel(1, 0));
+            }
+            Color red = Color.FromArgb(255, 0, 0), blue = Color.FromArgb(0, 0, 255);
+            using (var rgb = new Bitmap(2, 1, PixelFormat.Format24bppRgb))
+            using (var argb = new Bitmap(2, 1, PixelFormat.Format32bppArgb))
+            {
+                rgb.SetPixel(0, 0, red);
+                var util = new BitmapUtil(rgb);
+                util.ChangeColor(red, blue);
+                Assert.Equal(blue.ToArgb(), util.Image.GetPixel(0, 0).ToArgb());
+                argb.SetPixel(0, 0, red);
+                using (Bitmap clear = new BitmapUtil(argb).GetTransparent(red))
+                    Assert.Equal(0, clear.GetPixel(0, 0).A);
+            }
+        }
+
         private class Probe : ImageMagnifier
         {
             public void MoveMouse(int x, int y)

@@ -191,6 +191,7 @@ public class DicomViewer : Form
         List<string> str = this._dicomDecoder.DiComInfo;
         info.SetString(ref str);
         info.ShowDialog();
+        info.Dispose();
       }
 
 

@@ -56,15 +56,16 @@ namespace Belderen.Imaging.WaterMark
              * 7、释放相应资源。
              * 
              */
-            _imagePhoto = ImageIO.Load(srcPic, false);
+            // Declared with using, so these objects are released also when a step below throws.
+            using Image photo = _imagePhoto = ImageIO.Load(srcPic, false);
             int Width = _imagePhoto.Width;                  //获得该图片的宽
             int Height = _imagePhoto.Height;                //获得该图片的高
             // Drawing into a fresh 24-bit bitmap makes the canvas writable whatever the source
             // pixel format; any alpha in the source is lost.
-            Bitmap bitmap = new Bitmap(Width, Height, PixelFormat.Format24bppRgb);
+            using Bitmap bitmap = new Bitmap(Width, Height, PixelFormat.Format24bppRgb);
             bitmap.SetResolution(_imagePhoto.HorizontalResolution  //设置画布分辨率（每英寸像素点）
                     , _imagePhoto.VerticalResolution);
-            Graphics g = Graphics.FromImage(bitmap);          //设置画布
+            using Graphics g = Graphics.FromImage(bitmap);          //设置画布
             //设置质量
             g.SmoothingMode = SmoothingMode.AntiAlias;
             //装载图片到新的画布中。
@@ -80,6 +81,7 @@ namespace Belderen.Imaging.WaterMark
             {
                 // Tries sizes from 16 down to 4 and keeps the first whose measured width is
                 // narrower than the image.
+                crFont?.Dispose();
                 crFont = new Font(_copyrightFont.Name, sizes[i], _copyrightFont.Style);
                 crSize = g.MeasureString(_copyright, crFont);
                 // The casts to ushort wrap past 65535, so widths that large compare wrongly; if no
@@ -166,29 +168,30 @@ namespace Belderen.Imaging.WaterMark
                     break;
             }
             //设置字符定位格式，居中
-            StringFormat StrFormat = new StringFormat();
+            using Font font = crFont;
+            using StringFormat StrFormat = new StringFormat();
             // Centres the text on the X coordinate, so the switch computes text centres rather
             // than left edges.
             StrFormat.Alignment = StringAlignment.Center;
             //定义文本灰度的画笔和画刷
-            SolidBrush semiTransBrush2 = new SolidBrush(Color.FromArgb(153, 0, 0, 0));
+            using SolidBrush semiTransBrush2 = new SolidBrush(Color.FromArgb(153, 0, 0, 0));
             //设置文本偏移
             g.DrawString(_copyright, crFont, semiTransBrush2,
                         new PointF(xCenterOfImg + 1, yPixlesFromBottom + 1), StrFormat);
             //定义文本位置和画刷    
-            SolidBrush semiTransBrush = new SolidBrush(Color.FromArgb(153, 255, 255, 255));
+            using SolidBrush semiTransBrush = new SolidBrush(Color.FromArgb(153, 255, 255, 255));
             //设置文本起始位置
             g.DrawString(_copyright, crFont, semiTransBrush,
                         new PointF(xCenterOfImg, yPixlesFromBottom), StrFormat);
 
             //============开始绘制图片水印==================//
-            Bitmap bitmap2 = new Bitmap(bitmap);
+            using Bitmap bitmap2 = new Bitmap(bitmap);
             bitmap2.SetResolution(_imagePhoto.HorizontalResolution  //设置画布分辨率（每英寸像素点）
                    , _imagePhoto.VerticalResolution);
             // The logo is drawn on a copy that already holds the text, so both marks end up in the
             // saved file.
-            Graphics g2 = Graphics.FromImage(bitmap2);
-            ImageAttributes imgAttributes = new ImageAttributes();
+            using Graphics g2 = Graphics.FromImage(bitmap2);
+            using ImageAttributes imgAttributes = new ImageAttributes();
             ColorMap[] remapTable = new ColorMap[] {
                 new ColorMap() {
                     // Pure opaque green in the logo is made fully transparent before drawing.
@@ -292,8 +295,7 @@ namespace Belderen.Imaging.WaterMark
             //释放资源并保存图片
             _imagePhoto.Dispose();
             _imagePhoto = bitmap2;
-            // Only the two Graphics objects and the final bitmap are released here; the first
-            // bitmap, brushes and fonts stay undisposed.
+            // The two Graphics objects are released here, the rest when the method ends.
             g.Dispose();
             g2.Dispose();
             //判断图片原来是否存在
