@@ -1003,13 +1003,14 @@ namespace Belderen.BarCode
                     }
                 case TYPE.ITF14:
                     // This offset is the extra width on each side, where the bars start. Example:
-                    // 135 modules give 270 / 12.05 = 22.4, truncated
-                    // to 22. The default bitmap is then 135*2 + 44 = 314 wide and 135 + 16 = 151
+                    // 135 modules give 270 / 8 = 33.75, truncated to 33; the bearer frame covers
+                    // about 9.5 px of it, leaving the quiet zone of 10 modules that ITF-14 needs.
+                    // The default bitmap is then 135*2 + 66 = 336 wide and 135 + 16 = 151
                     // tall.
-                    newHeight = (int)(_encodedValue.Length * 2 / 12.05);
+                    newHeight = (int)(_encodedValue.Length * 2 / 8.0);
                     finalImage = ((int)_width > 0 && (int)_height > 0) ? new Bitmap((int)_width, (int)_height) : new Bitmap(_encodedValue.Length * 2 + newHeight * 2, _encodedValue.Length + 16);
                     outputColor = drawColor;
-                    // Module j is drawn at x = newHeight + 2j + 1. With the 314-px example, the
+                    // Module j is drawn at x = newHeight + 2j + 1. With the 336-px example, the
                     // loop runs while 2j + 1 < 270, so j stops at 134.
                     int j = 0;
 
@@ -1515,9 +1516,6 @@ namespace Belderen.BarCode
             g.DrawString(finalString1, labelFont, new SolidBrush(ForeColor), new System.Drawing.Rectangle(width / 14, height - 13, (int)(width * .50), height / 2));
             g.DrawString(finalString2, labelFont, new SolidBrush(ForeColor), new System.Drawing.Rectangle((int)(width * .55), height - 13, (int)(width * .50), height / 2));
             g.Save();
-            // This disposes the Graphics passed in by the caller, so the caller must not draw with
-            // it again after this call.
-            g.Dispose();
 
             Bitmap outter = new Bitmap((int)(width * 1.12), (int)(height * 1.12));
             for (int i = 0; i < outter.Height; i++)
@@ -1539,7 +1537,7 @@ namespace Belderen.BarCode
 
             gl.Save();
             gl.Dispose();
-            _encodedImage = outter;
+            outter.Dispose();
         }
 
         private Image LabelUPCA(Image img)

@@ -119,12 +119,14 @@ namespace Belderen.BarCode
 
         public void SaveImage(string file)
         {
-            Bitmap pic = new Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb);
-            Graphics g = System.Drawing.Graphics.FromImage(pic);
-            // A new ARGB bitmap starts transparent, so it is filled white first.
-            g.FillRectangle(Brushes.White, 0, 0, Width, Height);
-            panel1_Paint(null, new PaintEventArgs(g, ClientRectangle));
-            pic.Save(file);
+            using (Bitmap pic = new Bitmap(Width, Height, System.Drawing.Imaging.PixelFormat.Format32bppArgb))
+            using (Graphics g = System.Drawing.Graphics.FromImage(pic))
+            {
+                // A new ARGB bitmap starts transparent, so it is filled white first.
+                g.FillRectangle(Brushes.White, 0, 0, Width, Height);
+                panel1_Paint(null, new PaintEventArgs(g, ClientRectangle));
+                pic.Save(file);
+            }
         }
 
         private void BarCodeCtrl_Resize(object sender, EventArgs e)

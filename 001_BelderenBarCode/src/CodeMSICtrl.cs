@@ -194,12 +194,14 @@ namespace Belderen.BarCode
 
 		public void SaveImage(string file)
 		{
-			Bitmap bitMap  = new Bitmap(this.Width, this.Height,PixelFormat.Format32bppArgb  );
-			Graphics drawGraphics = Graphics.FromImage(bitMap);        				
-			// The saved background is always white, whatever ColorBack is.
-			drawGraphics.FillRectangle( Brushes.White , 0, 0, this.Width, this.Height ); 
-            panel1_Paint(null, new PaintEventArgs(drawGraphics, ClientRectangle));
-			bitMap.Save(file);
+			using (Bitmap bitMap  = new Bitmap(this.Width, this.Height,PixelFormat.Format32bppArgb  ))
+			using (Graphics drawGraphics = Graphics.FromImage(bitMap))
+			{
+				// The saved background is always white, whatever ColorBack is.
+				drawGraphics.FillRectangle( Brushes.White , 0, 0, this.Width, this.Height ); 
+				panel1_Paint(null, new PaintEventArgs(drawGraphics, ClientRectangle));
+				bitMap.Save(file);
+			}
 		}
 
 

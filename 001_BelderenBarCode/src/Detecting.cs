@@ -447,6 +447,7 @@ namespace Belderen.BarCode
                 		// is added again on every tick that decodes it.
                 		textBoxCodeDetect.Text += String.Format("{0} - {1}",result.BarcodeFormat, result.Text   );
             		}
+            		bmp.Dispose();
             	}
             }
             catch (Exception ex)

@@ -36,6 +36,7 @@ namespace Belderen.Tests.BarCode
         [InlineData(TYPE.CODE128, "Code 128", BarcodeFormat.CODE_128)]
         [InlineData(TYPE.EAN13, "4006381333931", BarcodeFormat.EAN_13)]
         [InlineData(TYPE.Interleaved2of5, "12345678", BarcodeFormat.ITF)]
+        [InlineData(TYPE.ITF14, "10012345678902", BarcodeFormat.ITF)]
         public void BarCodesEncodeToAnImageThatReadsBack(TYPE type, string data, BarcodeFormat format)
         {
             var library = new BarcodeLibrary(data, type);
@@ -49,9 +50,23 @@ namespace Belderen.Tests.BarCode
             var library = new BarcodeLibrary("10012345678902", TYPE.ITF14);
             var image = (Bitmap)library.Encode(TYPE.ITF14, "");
             string bars = library.EncodedValue;
-            int left = (int)(bars.Length * 2 / 12.05);
+            int left = bars.Length * 2 / 8;
             for (int j = 0; j < bars.Length; j++)
                 Assert.Equal(bars[j] == '1', image.GetPixel(left + 2 * j + 1, image.Height / 2).ToArgb() == Color.Black.ToArgb());
+        }
+
+        [Fact]
+        public void UpcaLabelsOnAGraphicsLeaveItOpenAndKeepTheImage()
+        {
+            var library = new BarcodeLibrary("012345678905", TYPE.UPCA);
+            Image image = library.Encode(TYPE.UPCA, "");
+            using (var bitmap = new Bitmap(220, 125))
+            using (Graphics g = Graphics.FromImage(bitmap))
+            {
+                library.GenerateLabels(g, 220, 125);
+                g.Clear(Color.White);
+            }
+            Assert.Same(image, library.EncodedImage);
         }
 
         [Fact]
