@@ -188,12 +188,11 @@ namespace Belderen.Twain
         /// <returns>true if the value is supported, otherwise false</returns>
         public bool IsEnumValid(Int16 valueToTest)
         {
-            // If the holder has no valid-enum list yet, the first value tested becomes the only
-            // entry. That value passes, and later tests accept only that same value. For example,
-            // testing 5 creates {5}, so a later test of 6 fails.
+            // A holder without a valid-enum list (read through a one-value container) knows no
+            // limits, so every value passes.
             bool result = false;
             if (validEnums == null)
-                validEnums = new Int16[] { valueToTest };
+                return true;
 
             foreach (Int16 currentValue in validEnums)
             {

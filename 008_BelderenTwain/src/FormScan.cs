@@ -60,7 +60,7 @@ namespace Belderen.Twain
             this._images = new List<Image>();
 
             InitializeComponent();
-            // This allows the image-loading thread to update the thumbnail panel directly.
+            // The images of a drop load on the window's own thread (see FormScan_DragDrop).
             CheckForIllegalCrossThreadCalls = false;
             Language();
             InitScanning();
@@ -85,11 +85,12 @@ namespace Belderen.Twain
                 try
                 {
                     if (value.Count == 0) return;
-                    // The first new page is shown in the preview before the list is appended. An
-                    // empty list leaves everything as it was.
+                    // The first new page is shown in the preview, and selected, before the list is
+                    // appended. An empty list leaves everything as it was.
                     scalablePictureBox1.Picture = ImageIO.Load(value[0], false);
                     ShowImageinfo(scalablePictureBox1.Picture, value[0]);
                     _currentShownImage = scalablePictureBox1.Picture;
+                    _currentSelectedImageIndex = _files.Count;
 
                     _files.AddRange(value);
                     LoadImages();
@@ -516,8 +517,7 @@ namespace Belderen.Twain
                     //only this way, otherwise directory is locked and can only be deleted with restart!!!
                     temp.Dispose();
 
-                    // The lock is here because this method also runs on the worker thread started
-                    // by a drag-and-drop.
+                    // Every caller runs this on the window's thread; the lock keeps the list whole.
                     lock (_images)
                     {
                         _images.Add(image);
@@ -771,9 +771,9 @@ namespace Belderen.Twain
             Cursor.Current = Cursors.WaitCursor;
             _undo = (Bitmap)CurrentUsedBitmap.Clone();
 
-            // The dialog is handed the undo copy itself. When the user confirms, that same object
-            // becomes the preview, so the preview and the undo slot then refer to one bitmap.
-            Bitmap result = _undo;
+            // The dialog is handed a second copy, which becomes the preview on OK; the undo copy
+            // keeps the state before the change.
+            Bitmap result = (Bitmap)_undo.Clone();
             FormContrast formContrast = new FormContrast(result);
 
             if (formContrast.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
@@ -797,8 +797,8 @@ namespace Belderen.Twain
                 Cursor.Current = Cursors.WaitCursor;
                 _undo = (Bitmap)CurrentUsedBitmap.Clone();
          
-                Bitmap result = _undo;
-                // Like Contrast, this dialog works on the copy, which becomes the picture on OK.
+                Bitmap result = (Bitmap)_undo.Clone();
+                // Like Contrast, this dialog works on a second copy, which becomes the picture on OK.
                 FormBrightness formBrightness = new FormBrightness(result);
                 if (formBrightness.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
                 {
@@ -1011,11 +1011,9 @@ namespace Belderen.Twain
             _files = GetFiles(e);
             _images.Clear();
 
-            // The images load on a background thread so the form stays responsive. That thread
-            // touches controls, which works only because cross-thread call checking is switched
-            // off in the constructor.
-            _loadImagesThread = new Thread(new ThreadStart(LoadImages));
-            _loadImagesThread.Start();
+            // The images load once the drop has returned, on the window's thread: the lists and
+            // the thumbnail panel are shared with scans, refreshes and further drops.
+            BeginInvoke(new MethodInvoker(LoadImages));
         }
 
         private void FormScan_DragEnter(object sender, DragEventArgs e)

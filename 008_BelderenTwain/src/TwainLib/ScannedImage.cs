@@ -31,19 +31,20 @@ namespace Belderen.Twain.TwainLib
 
 		~ScannedImage()
 		{
+			// bmpptr and pixptr point into the block of internalImagePtr: it is unlocked and
+			// freed once, and they are only cleared.
 			if (internalImagePtr != IntPtr.Zero)
 			{
+				Twain.GlobalUnlock(internalImagePtr);
 				Statics.GlobalFree(internalImagePtr);
 				internalImagePtr = IntPtr.Zero;
 			}
 			if (bmpptr != IntPtr.Zero)
 			{
-				Statics.GlobalFree(bmpptr);
 				bmpptr = IntPtr.Zero;
 			}	
 			if (pixptr != IntPtr.Zero)
 			{
-				Statics.GlobalFree(pixptr);
 				pixptr = IntPtr.Zero;
 			}
 		}
@@ -81,8 +82,8 @@ namespace Belderen.Twain.TwainLib
 			Statics.SelectObject(memoryHdc, oldbmp);
 			// only clean up afterwards to save time
 			Statics.DeleteObject(oldbmp);
-			// release memory hdc
-			Statics.ReleaseDC(memoryHdc);
+			// delete memory hdc
+			Statics.DeleteDC(memoryHdc);
 			// release hdc obtained from Graphics and dispose Graphics object to release file reference
 			windowGraphics.ReleaseHdc(windowHdc);
 			windowGraphics.Dispose();
@@ -143,7 +144,7 @@ namespace Belderen.Twain.TwainLib
 
 			Statics.SelectObject(memoryHdc, oldbmp);
 			Statics.DeleteObject(oldbmp);
-			Statics.ReleaseDC(memoryHdc);
+			Statics.DeleteDC(memoryHdc);
 			GC.Collect();
 			GC.WaitForPendingFinalizers();
 			Bitmap imageResult = Bitmap.FromHbitmap(hbmp);

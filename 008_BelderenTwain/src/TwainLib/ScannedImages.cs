@@ -48,12 +48,12 @@ namespace Belderen.Twain.TwainLib
 			return true;
 		}
 	
-		public void SaveAllFiles(string SavePath, string BaseFileName, string FileExtension)
+		public bool SaveAllFiles(string SavePath, string BaseFileName, string FileExtension)
 		{
 			savePath = SavePath;
 			baseFileName = BaseFileName;
 			fileExtension = FileExtension;
-			SaveAllFiles();
+			return SaveAllFiles();
 		}
 		#endregion Public Methods
 	}

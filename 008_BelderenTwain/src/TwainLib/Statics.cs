@@ -16,13 +16,16 @@ namespace Belderen.Twain.TwainLib
 		public static extern IntPtr GetWindowDC(IntPtr hWnd);
 
 		[DllImport("User32.dll")]
-		public static extern int ReleaseDC(IntPtr hDC);
+		public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
 
 		[DllImport("gdi32.dll")]
 		internal static extern IntPtr CreateCompatibleBitmap(IntPtr hdc, int nWidth, int nHeight);
 
 		[DllImport("gdi32.dll")]
 		internal static extern IntPtr CreateCompatibleDC(IntPtr hdc);
+
+		[DllImport("gdi32.dll")]
+		internal static extern bool DeleteDC(IntPtr hdc);
 
 		[DllImport("gdi32.dll")]
 		internal static extern bool DeleteObject(IntPtr hgdiobj);

@@ -244,12 +244,15 @@ namespace Belderen.Twain.TwainLib
                     // Seems to be the best way to go here - compare values in the enum unmarshaled against the value we want to set
                     var enums = new EnumContainer();
                     var values = new short[numberOfValues];
+                    var fix32Value = new TwFix32();
+                    fix32Value.FromFloat(Convert.ToSingle(sval));
                     for (int i = 0; i < numberOfValues; i++)
                     {
-                        // Fix32 items are four bytes apart, the others two. If no item
-                        // equals the requested value, the current index stays as it was.
+                        // Fix32 items are four bytes apart and compared whole and fraction, the
+                        // others two. If no item equals the requested value, the current index
+                        // stays as it was.
                         values[i] = ReadInt16(hmem, (short)(14 + i * (typeOfValue == TwType.Fix32 ? 4 : 2)));
-                        if (values[i] == Convert.ToInt16(sval))
+                        if (typeOfValue == TwType.Fix32 ? ReadFix32(hmem, (short)(14 + i * 4)) == fix32Value.ToFloat() : values[i] == Convert.ToInt16(sval))
                         {
                             // This stores an index into the item list, not the value itself. For
                             // example, items {100, 200, 300} with a request of 200 store 1.
@@ -267,17 +270,17 @@ namespace Belderen.Twain.TwainLib
                         case TwType.UInt16:
                             ConType = (short)TwContainerType.One; // Probably already TwConatiner.One
                             // The 32-bit value at offset 2 is written in full, so this case covers
-                            // both signed and unsigned 16-bit requests.
-                            Marshal.WriteInt16(hmem, 0, (short)TwType.Int16); // What we wish to write, in this case, a 16 bit int
+                            // both signed and unsigned 16-bit requests, each tagged as itself.
+                            Marshal.WriteInt16(hmem, 0, (short)typeOfValue); // What we wish to write, in this case, a 16 bit int
                             Marshal.WriteInt32(hmem, 2, Convert.ToInt32(sval));
                             break;
                         // Case of Int32 and Uint32 are the samevalue to a 16 bit!
                         case TwType.Int32:
                         case TwType.UInt32:
                             ConType = (short)TwContainerType.One; // Probably already TwConatiner.One
-                            // 32-bit requests are tagged as Int16 in the item-type field, even
-                            // though the full four bytes at offset 2 carry the value.
-                            Marshal.WriteInt16(hmem, 0, (short)TwType.Int16); // What we wish to write, in this case, a 16 bit int
+                            // 32-bit requests are tagged as themselves; the full four bytes at
+                            // offset 2 carry the value.
+                            Marshal.WriteInt16(hmem, 0, (short)typeOfValue); // What we wish to write, in this case, a 32 bit int
                             Marshal.WriteInt32(hmem, 2, Convert.ToInt32(sval));
                             break;
 
@@ -296,9 +299,9 @@ namespace Belderen.Twain.TwainLib
                             fix32.FromFloat(Convert.ToSingle(sval));
 
                             ConType = (short)TwContainerType.One; // Probably already TwConatiner.One
-                            // Fix32 requests are also tagged as Int16 here; only the four value
-                            // bytes at offsets 2 to 5 hold the whole and fractional parts.
-                            Marshal.WriteInt16(hmem, 0, (short)TwType.Int16); // What we wish to write, in this case, a 16 bit int
+                            // Fix32 requests are tagged as Fix32; the four value bytes at offsets
+                            // 2 to 5 hold the whole and fractional parts.
+                            Marshal.WriteInt16(hmem, 0, (short)TwType.Fix32); // What we wish to write, in this case, a Fix32
                             Marshal.WriteInt16(hmem, 2, fix32.Whole); 
                             Marshal.WriteInt16(hmem, 4,(short)fix32.Frac); 
 
@@ -387,8 +390,8 @@ namespace Belderen.Twain.TwainLib
             switch (ct)
             {          
                 case TwContainerType.Array:
-                    // Array layout: item type at 0, count at 2, and items from 6. Every item type
-                    // is stepped at two bytes, whatever its size.
+                    // Array layout: item type at 0, count at 2, and items from 6, each stepped by
+                    // its own size.
                     numberOfValues = ReadInt32(hmem, 2);
                     switch (typeOfValue)
                     {
@@ -396,7 +399,7 @@ namespace Belderen.Twain.TwainLib
                         case TwType.UInt8:
                             var vint8 = new byte[numberOfValues];
                             for (int i = 0; i < numberOfValues; i++)
-                                vint8[i] = ReadInt8(hmem, (short)(6+i*2));
+                                vint8[i] = ReadInt8(hmem, (short)(6+i));
                             rValue = vint8;
                             break;
 
@@ -412,7 +415,7 @@ namespace Belderen.Twain.TwainLib
                         case TwType.UInt32:
                             var vint32 = new Int32[numberOfValues];
                             for (int i = 0; i < numberOfValues; i++)
-                                vint32[i] = ReadInt32(hmem, (short)(6 + i * 2));
+                                vint32[i] = ReadInt32(hmem, (short)(6 + i * 4));
                             rValue = vint32;
                             break;
 
@@ -425,13 +428,13 @@ namespace Belderen.Twain.TwainLib
                         case TwType.Fix32:
                             var vfix32 = new float[numberOfValues];
                             for (int i = 0; i < numberOfValues; i++)
-                                vfix32[i] = ReadFix32(hmem, (short)(6 + i * 2));
+                                vfix32[i] = ReadFix32(hmem, (short)(6 + i * 4));
                             rValue = vfix32;
                             break;
                         case TwType.Frame:
                             var vframe = new FrameContainer[numberOfValues];
                             for (int i = 0; i < numberOfValues; i++)
-                                vframe[i] = ReadFrame(hmem, (short)(6 + i * 2));
+                                vframe[i] = ReadFrame(hmem, (short)(6 + i * 16));
                             rValue = vframe;
                             break;
 
@@ -474,7 +477,7 @@ namespace Belderen.Twain.TwainLib
                         case TwType.UInt32:
                             var vent32 = new EnumContainer(); var int32s = new Int16[numberOfValues];
                             for (int i = 0; i < numberOfValues; i++)
-                                int32s[i] = (short)ReadInt32(hmem, (short)(14 + i * 2));
+                                int32s[i] = (short)ReadInt32(hmem, (short)(14 + i * 4));
 
                             vent32.CurrentValue = int32s[ReadInt32(hmem, 6)];
                             vent32.DefaultValue = int32s[ReadInt32(hmem, 10)];

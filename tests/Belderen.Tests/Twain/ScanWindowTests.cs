@@ -170,18 +170,29 @@ namespace Belderen.Tests.Twain
         }
 
         [Fact]
-        public void BrightnessChangeIsKeptOnOk()
+        public void BrightnessChangeOfANewBatchIsKeptOnOkForItsPageAndUndone()
         {
             using (var form = new FormScan(true))
             using (new Dialogs(dialog => { ((SliderDialog)dialog).Value = 100; dialog.DialogResult = DialogResult.OK; }))
             {
                 form.Show();
-                Click(form, "toolStripButtonTwain");
-                for (DateTime end = DateTime.Now.AddSeconds(30); form.FileList.Count == 0 && DateTime.Now < end;) Application.DoEvents();
+                int pages = 0;
+                for (int batch = 0; batch < 2; batch++)
+                {
+                    pages = form.FileList.Count;
+                    Click(form, "toolStripButtonTwain");
+                    for (DateTime end = DateTime.Now.AddSeconds(30); form.FileList.Count == pages && DateTime.Now < end;) Application.DoEvents();
+                }
                 var preview = (ScalablePictureBox2)typeof(FormScan).GetField("scalablePictureBox1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+                var images = (List<Image>)typeof(FormScan).GetField("_images", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
                 int before = Green((Bitmap)preview.Picture);
                 Click(form, "toolStripButtonBrightness");
                 Assert.True(Green((Bitmap)preview.Picture) > before);
+                // The new batch's first page is the one shown, so it takes the change.
+                Assert.Same(preview.Picture, images[pages]);
+                Assert.NotSame(preview.Picture, images[0]);
+                Click(form, "toolStripButtonUndo");
+                Assert.Equal(before, Green((Bitmap)preview.Picture));
             }
         }
     }
