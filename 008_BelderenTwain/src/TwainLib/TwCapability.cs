@@ -274,7 +274,7 @@ namespace Belderen.Twain.TwainLib
                             Marshal.WriteInt16(hmem, 0, (short)typeOfValue); // What we wish to write, in this case, a 16 bit int
                             Marshal.WriteInt32(hmem, 2, Convert.ToInt32(sval));
                             break;
-                        // Case of Int32 and Uint32 are the samevalue to a 16 bit!
+                        // Int32 and UInt32 carry their full 32-bit value.
                         case TwType.Int32:
                         case TwType.UInt32:
                             ConType = (short)TwContainerType.One; // Probably already TwConatiner.One
@@ -390,8 +390,8 @@ namespace Belderen.Twain.TwainLib
             switch (ct)
             {          
                 case TwContainerType.Array:
-                    // Array layout: item type at 0, count at 2, and items from 6, each stepped by
-                    // its own size.
+                    // Array layout: item type at 0, count at 2, and items from 6. Numbers and
+                    // frames are stepped by their own size, strings at two bytes.
                     numberOfValues = ReadInt32(hmem, 2);
                     switch (typeOfValue)
                     {
