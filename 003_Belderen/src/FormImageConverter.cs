@@ -627,6 +627,7 @@ public class FormImageConverter : System.Windows.Forms.Form
 			this.Name = "FormImageConverter";
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Image converter and resizer";
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.FormResizer_Closing);
 			((System.ComponentModel.ISupportInitialize)(this.statusBarPanelFile)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.statusBarPanelOriginalSize)).EndInit();
 			((System.ComponentModel.ISupportInitialize)(this.statusBarPanelNewSize)).EndInit();
@@ -699,6 +700,7 @@ public class FormImageConverter : System.Windows.Forms.Form
             // stable settings from these controls.
             ButtonBrowseTargetPath.Enabled = !_converting;
             ButtonOpen.Enabled = !_converting;
+            loadToolStripMenuItem.Enabled = !_converting;
             GroupBoxOnConvert.Enabled = !_converting;
             GroupBoxTargetSize.Enabled = !_converting;
             comboBoxTargetFormat.Enabled = !_converting;

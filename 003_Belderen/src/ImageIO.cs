@@ -173,8 +173,9 @@ public class ImageIO
                     var ghostscript = new GhostscriptWrapper();
                     // The converted bitmap is written under the user's application data folder
                     // with the source file name, so converting a second file with the same name
-                    // reuses that path.
+                    // reuses that path; an earlier output there is removed first.
                     var fileName = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), fileInfo.Name);
+                    if (File.Exists(fileName)) File.Delete(fileName);
                     GhostscriptWrapper.ConvertToBmp(fileInfo.FullName, fileName, fileInfo.Extension);
 
                     // A missing output file means the conversion produced nothing; the user is
@@ -417,14 +418,15 @@ public class ImageIO
 
     /// <summary>
     /// Reads the file at filename into a new Bitmap built from it and returns that copy, or null if
-    /// reading or copying throws. The file is disposed here, so the returned bitmap no longer holds
-    /// a lock on it and the same path can be overwritten.
+    /// reading or copying throws. The file is disposed here, also when copying throws, so it is no
+    /// longer locked and the same path can be overwritten.
     /// </summary>
     private static Bitmap CreateNonIndexedImage(string filename)
     {
+        Image image = null;
         try
         {
-            var image = Image.FromFile(filename);
+            image = Image.FromFile(filename);
             var bitmap = image as Bitmap;
             var gfx = Graphics.FromImage(bitmap);
             var nonindexedImage = new Bitmap(bitmap);
@@ -437,6 +439,7 @@ public class ImageIO
         catch (Exception ex)
         {
             Log.Error(ex);
+            image?.Dispose();
         }
 
         return null;

@@ -236,13 +236,11 @@ using Belderen.Imaging.Filter;
                             {
                                 files.Add(url);
                             }
-                            else
+                            else if (System.IO.Directory.Exists(url))
                             {
-                                // Any entry without one of the three extensions is treated as a
-                                // folder, and only its top-level files are scanned, not
-                                // subfolders. If the entry is a plain file of another type,
-                                // Directory.GetFiles throws, and the catch returns the paths
-                                // gathered so far.
+                                // A folder is scanned for its top-level files, not subfolders. A
+                                // plain file of another type is left out, and the remaining
+                                // entries are still taken.
                                 string[] children = System.IO.Directory.GetFiles(url);
                                 foreach (string childFile in children)
                                 {
@@ -672,12 +670,13 @@ using Belderen.Imaging.Filter;
         {
             try
             {
-                // The returned paths replace _files even when the list is empty, in which case the
-                // display is left as it was.
-                _files = ImageIO.Load(false);
-                if (_files.Count > 0)
+                // The returned paths replace _files only when one was chosen; on cancel the display
+                // and its path are left as they were.
+                List<string> files = ImageIO.Load(false);
+                if (files.Count > 0)
                 {
                     // Only the first chosen path is opened.
+                    _files = files;
                     LoadFile(_files[0]);
                 }
             }
@@ -1192,9 +1191,11 @@ using Belderen.Imaging.Filter;
         /// <param name="e"></param>
         private void imageScroller1_DragLeave(object sender, EventArgs e)
         {
-            // Shows the first image again when a drag leaves without dropping; _images must hold
-            // an entry.
-            OnSizeChanged();
+            // Shows the first image again when a drag leaves without dropping, if there is one.
+            if (CurrentUsedBitmap != null)
+            {
+                OnSizeChanged();
+            }
         }
 
         /// <summary>

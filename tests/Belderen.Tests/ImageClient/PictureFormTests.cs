@@ -106,17 +106,27 @@ namespace Belderen.Tests.ImageClient
         [Fact]
         public void FileSaveWritesTheEditAndPrintPreviewOpens()
         {
-            string file = Photo("save");
+            string file = Photo("save"), copy = Path.ChangeExtension(file, ".bmp");
+            File.Delete(copy);
             using (var form = Open(file))
-            using (var dialogs = new Dialogs())
+            using (var dialogs = new Dialogs(f =>
+            {
+                if (f.Text == "Save As") f.BeginInvoke(new Action(() => Dialogs.Answer(f, copy, "Save")));
+                else f.Close();
+            }))
             {
                 Click(form, "invertToolStripMenuItem");
                 Color inverted = Pixel(form);
+                // Cancelling File > Load keeps the picture's path for Save.
+                Click(form, "loadToolStripMenuItem");
                 Click(form, "saveToolStripMenuItem");
                 using (var saved = new Bitmap(new MemoryStream(File.ReadAllBytes(file))))
                     Assert.Equal(inverted.ToArgb(), saved.GetPixel(5, 5).ToArgb());
+                Click(form, "saveasToolStripMenuItem");
+                Assert.Equal(inverted.ToArgb(), Pixel(form).ToArgb());
+                Assert.True(File.Exists(copy));
                 Click(form, "printPreviewToolStripMenuItem");
-                Assert.Equal(new[] { "Print preview: Print preview" }, dialogs.Seen);
+                Assert.Equal(new[] { "Open: Open", "Save As: Save As", "Print preview: Print preview" }, dialogs.Seen);
                 Click(form, "unloadImageToolStripMenuItem");
                 Assert.Null(Current(form));
             }
@@ -294,12 +304,26 @@ namespace Belderen.Tests.ImageClient
         }
 
         [Fact]
+        public void ADragLeavingTheEmptyViewerIsHarmless()
+        {
+            using (var form = new PictureForm())
+            {
+                form.Show();
+                typeof(PictureForm).GetMethod("imageScroller1_DragLeave", Any).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.Null(Current(form));
+            }
+        }
+
+        /// <summary>A file of a type the drop does not take (.gif) is left out; the others still load.</summary>
+        [Fact]
         public void DroppedFileIsShownAndUndoKeepsIt()
         {
             using (var form = Open(Photo("before-drop")))
             using (var dialogs = new Dialogs())
             {
-                var data = new DataObject(DataFormats.FileDrop, new[] { Photo("drop", 50) });
+                string png = Photo("drop-gif"), gif = Path.ChangeExtension(png, ".gif");
+                File.Copy(png, gif, true);
+                var data = new DataObject(DataFormats.FileDrop, new[] { gif, Photo("drop", 50) });
                 var drop = new DragEventArgs(data, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy);
                 typeof(PictureForm).GetMethod("imageScroller1_DragDrop", Any).Invoke(form, new object[] { null, drop });
                 for (int i = 0; i < 50 && Current(form) == null; i++) { Application.DoEvents(); Thread.Sleep(20); }

@@ -73,9 +73,35 @@ namespace Belderen.Tests.Imaging
             Directory.Delete(dir, true);
         }
 
-        private static void Convert(FormImageConverter form)
+        /// <summary>While a conversion runs, Load is not offered and closing the window is refused.</summary>
+        [Fact]
+        public void LoadAndCloseWaitForARunningConversion()
+        {
+            string dir = TempDir(), file = Picture(dir, "a.png", 40, 30);
+            using (var form = new FormImageConverter())
+            using (var dialogs = new Dialogs())
+            {
+                form.FileName = file;
+                form.Show();
+                Find<RadioButton>(form, "RadioButtonOverwrite").Checked = true;
+                Convert(form, () =>
+                {
+                    ((ToolStripItem)typeof(FormImageConverter).GetField("loadToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form)).PerformClick();
+                    Assert.Empty(dialogs.Seen);
+                    form.Close();
+                    Assert.False(form.IsDisposed);
+                });
+            }
+            Assert.True(File.Exists(Path.Combine(dir, "a.jpg")));
+            Directory.Delete(dir, true);
+        }
+
+        /// <summary>Converts; during runs once the worker has started, while it waits to show its first result.</summary>
+        private static void Convert(FormImageConverter form, Action during = null)
         {
             Find<Button>(form, "ButtonConvert").PerformClick();
+            while (during != null && Find<Button>(form, "ButtonOpen").Enabled) Thread.Sleep(10);
+            during?.Invoke();
             var worker = (Thread)typeof(FormImageConverter).GetField("_convertThread", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             while (!worker.Join(10)) Application.DoEvents();
         }

@@ -219,6 +219,9 @@ namespace Belderen.Tests.Imaging
         public void GhostscriptFailureIsReported()
         {
             System.IO.File.WriteAllText(File("a.psd"), "not a picture");
+            // An earlier conversion's output under that name is not taken for this file.
+            using (var stale = Pattern())
+                stale.Save(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), _id + "a.psd"));
             using (var dialogs = new Dialogs())
             {
                 Assert.Null(ImageIO.Load(File("a.psd")));
