@@ -24,7 +24,6 @@ namespace Belderen.Twain
     {
         #region "Private fields"
 
-        private System.Threading.Thread _loadImagesThread;
         private List<string> _files = null;
         private List<Image> _images = null;
         private int _vOffset = 0;
