@@ -59,7 +59,7 @@ namespace Belderen.Twain
             this._images = new List<Image>();
 
             InitializeComponent();
-            // The images of a drop load on the window's own thread (see FormScan_DragDrop).
+            // Cross-thread checks stay off, though the images of a drop now load on the window's own thread (see FormScan_DragDrop).
             CheckForIllegalCrossThreadCalls = false;
             Language();
             InitScanning();
@@ -516,7 +516,7 @@ namespace Belderen.Twain
                     //only this way, otherwise directory is locked and can only be deleted with restart!!!
                     temp.Dispose();
 
-                    // Every caller runs this on the window's thread; the lock keeps the list whole.
+                    // Every caller runs this on the window's thread, so the lock is never contended.
                     lock (_images)
                     {
                         _images.Add(image);
