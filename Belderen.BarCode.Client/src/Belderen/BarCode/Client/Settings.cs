@@ -105,8 +105,8 @@ namespace Belderen.BarCode.Client
                 string title = FileVersionInfo.GetVersionInfo(fullName).ProductName.ToString();
 
                 // show error box
-                ErrorForm obj = new ErrorForm(ex, string.Empty, ver, title, fullName);
-                obj.ShowDialog();
+                ErrorForm errorForm = new ErrorForm(ex, string.Empty, ver, title, fullName);
+                errorForm.ShowDialog();
             }
         }
 
@@ -147,8 +147,8 @@ namespace Belderen.BarCode.Client
                 string title = FileVersionInfo.GetVersionInfo(fullName).ProductName.ToString();
 
                 // show error box
-                ErrorForm obj = new ErrorForm(ex, string.Empty, ver, title, fullName);
-                obj.ShowDialog();
+                ErrorForm errorForm = new ErrorForm(ex, string.Empty, ver, title, fullName);
+                errorForm.ShowDialog();
             }
         }
 
@@ -202,8 +202,8 @@ namespace Belderen.BarCode.Client
                 string title = FileVersionInfo.GetVersionInfo(fullName).ProductName.ToString();
 
                 // show error box
-                ErrorForm obj = new ErrorForm(ex, string.Empty, ver, title, fullName);
-                obj.ShowDialog();
+                ErrorForm errorForm = new ErrorForm(ex, string.Empty, ver, title, fullName);
+                errorForm.ShowDialog();
             }
             finally
             {
