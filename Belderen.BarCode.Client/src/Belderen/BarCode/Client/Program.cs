@@ -24,7 +24,7 @@ namespace Belderen.BarCode.Client
                 // SetCompatibleTextRenderingDefault throws once any control exists.
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
-                Application.Run(new BarCodeMain2());
+                Application.Run(new BarCodeMain());
             }
             catch (Exception ex)
             {

@@ -8,7 +8,7 @@ using Belderen.BarCode.Client.Properties;
 namespace Belderen.BarCode.Client.Forms
 {
     /// <summary>
-    /// Child window of BarCodeMain2 that creates one barcode: BarcodeLibrary encodes the typed data
+    /// Child window of BarCodeMain that creates one barcode: BarcodeLibrary encodes the typed data
     /// with the chosen type on every change. The main window's Save, Save As, Copy and Print work
     /// on the barcode of the active window.
     /// </summary>

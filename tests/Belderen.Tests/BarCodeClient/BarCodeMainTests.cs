@@ -15,7 +15,7 @@ namespace Belderen.Tests.BarCodeClient
     using Xunit;
     using ZXing;
 
-    public class BarCodeMain2Tests : IDisposable
+    public class BarCodeMainTests : IDisposable
     {
         private const string SettingsKey = @"SOFTWARE\LorsaRix-IT\BarCodeClient\Settings";
         private const string UpdateKey = @"SOFTWARE\SampleVendor\BarCodeClient";
@@ -24,7 +24,7 @@ namespace Belderen.Tests.BarCodeClient
         private readonly bool _updateKeyExisted = Registry.CurrentUser.OpenSubKey(UpdateKey) != null;
 
         /// <summary>Keeps the user's settings and starts every test in English without the splash.</summary>
-        public BarCodeMain2Tests()
+        public BarCodeMainTests()
         {
             using (RegistryKey key = Registry.CurrentUser.OpenSubKey(SettingsKey))
             {
@@ -237,16 +237,16 @@ namespace Belderen.Tests.BarCodeClient
             });
         }
 
-        private static void Run(Action<BarCodeMain2> test)
+        private static void Run(Action<BarCodeMain> test)
         {
-            using (var form = new BarCodeMain2())
+            using (var form = new BarCodeMain())
             {
                 form.Show();
                 test(form);
             }
         }
 
-        private static BarCodeForm NewBarCode(BarCodeMain2 form)
+        private static BarCodeForm NewBarCode(BarCodeMain form)
         {
             Click(form, "toolStripButtonBarCode");
             return (BarCodeForm)form.ActiveMdiChild;
@@ -261,7 +261,7 @@ namespace Belderen.Tests.BarCodeClient
             return image == null ? null : BarcodeLibraryTests.Read(image, format);
         }
 
-        private static void Options(BarCodeMain2 form, string language)
+        private static void Options(BarCodeMain form, string language)
         {
             using (new Dialogs(f => { ((RadioButton)f.Controls.Find(language, true)[0]).Checked = true; ((Button)f.Controls["buttonOK"]).PerformClick(); }))
                 Click(form, "optionsToolStripMenuItem");

@@ -17,12 +17,12 @@ namespace Belderen.BarCode.Client.Forms
     /// children; File and Edit work on the active barcode window. Menu and toolbar texts follow
     /// the language setting.
     /// </summary>
-    public class BarCodeMain2 : Form
+    public class BarCodeMain : Form
     {
         private const string _key = "YOUR-PRODUCT-KEY";
         private const string _webSite = "http://www.product-vendor.example";
 
-        public BarCodeMain2()
+        public BarCodeMain()
         {
             InitializeComponent();
             AppLanguage();
@@ -334,7 +334,7 @@ namespace Belderen.BarCode.Client.Forms
             this.toolStripButtonArangeIcons.Name = "toolStripButtonArangeIcons";
             this.toolStripButtonArangeIcons.Click += new System.EventHandler(this.toolStripButtonArangeIcons_Click);
             // 
-            // BarCodeMain2
+            // BarCodeMain
             // 
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.ClientSize = new System.Drawing.Size(800, 600);
@@ -342,7 +342,7 @@ namespace Belderen.BarCode.Client.Forms
             this.Controls.Add(this.menuStrip1);
             this.IsMdiContainer = true;
             this.MainMenuStrip = this.menuStrip1;
-            this.Name = "BarCodeMain2";
+            this.Name = "BarCodeMain";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.menuStrip1.ResumeLayout(false);
             this.menuStrip1.PerformLayout();
