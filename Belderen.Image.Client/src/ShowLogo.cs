@@ -111,7 +111,7 @@ namespace Belderen.Image.Client
 		
 		public void ShowVersion()
 		{
-			int result=(int)ShowDialog();
+			ShowDialog();
 		}//ShowVersion
 
 
