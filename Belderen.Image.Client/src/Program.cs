@@ -27,9 +27,9 @@ namespace Belderen.Image.Client
             {
                 // The product name and version for the error message come from this assembly's
                 // file version resource.
-                var Ass = Assembly.GetExecutingAssembly().Location.ToString();
-                var Version = FileVersionInfo.GetVersionInfo(Ass).FileVersion.ToString();
-                var ProductName = FileVersionInfo.GetVersionInfo(Ass).ProductName.ToString();
+                var exePath = Assembly.GetExecutingAssembly().Location.ToString();
+                var Version = FileVersionInfo.GetVersionInfo(exePath).FileVersion.ToString();
+                var ProductName = FileVersionInfo.GetVersionInfo(exePath).ProductName.ToString();
                 Log.Error(exp);
                 SystemInfo.MainExceptionMessage("LorsaRix Image Client", ProductName, Version, String.Empty, exp);
             }
