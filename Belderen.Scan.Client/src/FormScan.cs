@@ -378,9 +378,9 @@ namespace Belderen.Scan.Client
                 frmScan.Language(Belderen.Scan.Client.Config.Globalization.Culture.Name);
                 frmScan.Show();
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                Belderen.Logging.Log.Error(e1);
+                Belderen.Logging.Log.Error(ex);
 
                 // Version and product name come from the file's version resource at the time of
                 // the error, not from the values cached in the constructor.
@@ -388,7 +388,7 @@ namespace Belderen.Scan.Client
                 string exeFileVersion = System.Diagnostics.FileVersionInfo.GetVersionInfo(exeFile).FileVersion.ToString();
                 string productName = System.Diagnostics.FileVersionInfo.GetVersionInfo(exeFile).ProductName.ToString();
 
-                ErrorForm errorForm = new ErrorForm(e1,
+                ErrorForm errorForm = new ErrorForm(ex,
                                                     string.Empty,
                                                     exeFileVersion,
                                                     productName,
@@ -414,15 +414,15 @@ namespace Belderen.Scan.Client
                 wiaForm.Language(Belderen.Scan.Client.Config.Globalization.Culture.Name);
                 wiaForm.Show();
             }
-            catch (Exception e1)
+            catch (Exception ex)
             {
-                Belderen.Logging.Log.Error(e1);
+                Belderen.Logging.Log.Error(ex);
 
                 string exeFile = System.Reflection.Assembly.GetExecutingAssembly().Location.ToString();
                 string exeFileVersion = System.Diagnostics.FileVersionInfo.GetVersionInfo(exeFile).FileVersion.ToString();
                 string productName = System.Diagnostics.FileVersionInfo.GetVersionInfo(exeFile).ProductName.ToString();
 
-                ErrorForm errorForm = new ErrorForm(e1,
+                ErrorForm errorForm = new ErrorForm(ex,
                                                     string.Empty,
                                                     exeFileVersion,
                                                     productName,
