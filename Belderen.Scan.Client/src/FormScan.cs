@@ -161,7 +161,7 @@ namespace Belderen.Scan.Client
             aboutForm.ShowDialog(this);
         }
 
-        private void demoToolStripMenuItem_Click(object sender, EventArgs e)
+        private void ScanWiaToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ScanWia();
         }
@@ -626,7 +626,7 @@ namespace Belderen.Scan.Client
             this.ScanWiaToolStripMenuItem.Name = "ScanWiaToolStripMenuItem";
             this.ScanWiaToolStripMenuItem.Size = new System.Drawing.Size(99, 22);
             this.ScanWiaToolStripMenuItem.Text = "&Scan";
-            this.ScanWiaToolStripMenuItem.Click += new System.EventHandler(this.demoToolStripMenuItem_Click);
+            this.ScanWiaToolStripMenuItem.Click += new System.EventHandler(this.ScanWiaToolStripMenuItem_Click);
             // 
             // toolsToolStripMenuItem
             // 
