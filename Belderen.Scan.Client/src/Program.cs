@@ -21,11 +21,11 @@ namespace Belderen.Scan.Client
             }
             catch (Exception exp)
             {
-                var Ass = Assembly.GetExecutingAssembly().Location.ToString();
-                var Version = FileVersionInfo.GetVersionInfo(Ass).FileVersion.ToString();
-                var ProductName = FileVersionInfo.GetVersionInfo(Ass).ProductName.ToString();
+                var exeFile = Assembly.GetExecutingAssembly().Location.ToString();
+                var exeFileVersion = FileVersionInfo.GetVersionInfo(exeFile).FileVersion.ToString();
+                var productName = FileVersionInfo.GetVersionInfo(exeFile).ProductName.ToString();
                 Log.Error(exp);
-                SystemInfo.MainExceptionMessage("LorsaRix Scan Client", ProductName, Version, String.Empty, exp);
+                SystemInfo.MainExceptionMessage("LorsaRix Scan Client", productName, exeFileVersion, String.Empty, exp);
             }
         }
     }
