@@ -155,7 +155,7 @@ namespace Belderen.Wia
         }
         public void ShowVersion()
         {
-            int nRet = (int)this.ShowDialog();
+            this.ShowDialog();
             this.Refresh();
         }
 
