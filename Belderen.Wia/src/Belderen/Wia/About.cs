@@ -118,7 +118,7 @@ namespace Belderen.Wia
             // 
             // pictureBox1
             // 
-            this.pictureBox1.Image = ((System.Drawing.Image)(Properties.Resources.scanner));
+            this.pictureBox1.Image = Properties.Resources.scanner;
             this.pictureBox1.Location = new System.Drawing.Point(0, 0);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new System.Drawing.Size(275, 193);
