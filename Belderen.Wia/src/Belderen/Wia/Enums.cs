@@ -38,7 +38,7 @@ namespace Belderen.Wia
       /// Equals int.MinValue, whose bits are 0x80000000; the literal 0x80000000 is a uint and
       /// cannot be an int enum value without a cast.
       /// </summary>
-      Removed = -int.MaxValue - 1, // 0x80000000
+      Removed = int.MinValue, // 0x80000000
       Mask = Free | Image | File | Folder | Root | Analyze | Audio | Device | Deleted 
         | Disconnected | HPanorama | VPanorama | Burst | Storage | Transfer | Generated
         | HasAttachments | Video | TWAIN | Removed
