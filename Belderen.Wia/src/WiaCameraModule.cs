@@ -209,18 +209,18 @@ public class WiaCameraModule
                 return success;
             }
 
-            string Extension;
+            string formatGuid;
 
-            Extension = null;
+            formatGuid = null;
 
             //  Get the format for the incoming image.
             RegistryKey rkDefaultFormatKey = Registry.ClassesRoot.OpenSubKey(@"CLSID\{D2923B86-15F1-46FF-A19A-DE825F919576}" + @"\SupportedExtension\" + ".jpg");
 
-            Extension = Convert.ToString(rkDefaultFormatKey.GetValue("FormatGUID"));
+            formatGuid = Convert.ToString(rkDefaultFormatKey.GetValue("FormatGUID"));
 
             foreach (string f in MyPicture.Formats)
             {
-                if (f == Extension)
+                if (f == formatGuid)
                 {
                     WIA.ImageFile MyNewImage = (WIA.ImageFile)MyPicture.Transfer(f);
 
