@@ -230,17 +230,17 @@ public class WiaCameraModule
                     // folder.
                     int index = 1;
 
-                    bool saved = true;
+                    bool unsaved = true;
 
 
-                    while (saved)
+                    while (unsaved)
                     {
                         string fileName = SavePath + index.ToString() + ".jpg";
 
                         if (!File.Exists(fileName))
                         {
                             MyNewImage.SaveFile(fileName);
-                            saved = false;
+                            unsaved = false;
                         }
 
                         // The stream is rebuilt on every pass but always from the same image, so
