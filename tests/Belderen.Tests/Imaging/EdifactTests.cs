@@ -63,7 +63,7 @@ namespace Belderen.Tests.Imaging
         [Fact]
         public void ReadStreamReadsOnWhenAStreamDeliversLittleAtATime()
         {
-            var read = typeof(EdiFactIO).Assembly.GetType("Edifact2.Utils").GetMethod("ReadStream");
+            var read = typeof(EdiFactIO).Assembly.GetType("Belderen.Imaging.Edifact.Utils").GetMethod("ReadStream");
             Assert.Equal(new byte[] { 1, 2, 3 }, read.Invoke(null, new object[] { new Trickle(new byte[] { 1, 2, 3 }), 3u }));
         }
 

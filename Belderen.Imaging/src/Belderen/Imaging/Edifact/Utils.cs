@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 
-namespace Edifact2
+namespace Belderen.Imaging.Edifact
 {
     class Utils
     {
