@@ -42,12 +42,12 @@ namespace Belderen.Imaging.Edifact
         }
         public void Insert(int index, LIN obj)
         {
-            base.Insert(index, (object)obj);
+            base.Insert(index, obj);
         }
 
         public void Remove(LIN obj)
         {
-            base.Remove((object)obj);
+            base.Remove(obj);
         }
     }
 }

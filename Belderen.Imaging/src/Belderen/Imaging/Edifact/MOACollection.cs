@@ -42,12 +42,12 @@ namespace Belderen.Imaging.Edifact
         }
         public void Insert(int index, MOA obj)
         {
-            base.Insert(index, (object)obj);
+            base.Insert(index, obj);
         }
 
         public void Remove(MOA obj)
         {
-            base.Remove((object)obj);
+            base.Remove(obj);
         }
     }
 }

@@ -42,12 +42,12 @@ namespace Belderen.Imaging.Edifact
         }
         public void Insert(int index, PCI obj)
         {
-            base.Insert(index, (object)obj);
+            base.Insert(index, obj);
         }
 
         public void Remove(PCI obj)
         {
-            base.Remove((object)obj);
+            base.Remove(obj);
         }
     }
 }
