@@ -184,7 +184,7 @@ public class DicomIO
             {
                 throw new ApplicationException(Resources.DiCom_ContainsNoImage);
             }
-            MessageBox.Show(string.Format(Resources.DiCom_TransfersyntaxNorSupported, _dicomDecoder.Tansfersyntax), Resources.AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
+            MessageBox.Show(string.Format(Resources.DiCom_TransfersyntaxNorSupported, _dicomDecoder.TransferSyntax), Resources.AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
 
             _pixels8.Clear();
 

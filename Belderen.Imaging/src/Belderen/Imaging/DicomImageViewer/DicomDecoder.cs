@@ -91,7 +91,7 @@ public class DicomDecoder
     public bool DicomFileReadSuccess { get; private set; }
     public bool IsADicomImage { get; private set; }
     public bool DicomDir { get; private set; }
-    public string Tansfersyntax { get; private set; }
+    public string TransferSyntax { get; private set; }
     public int Width { get; private set; }
     public int Height { get; private set; }
     public int BitsAllocated { get; private set; }
@@ -141,7 +141,7 @@ public class DicomDecoder
     {
         DiComInfo = new List<string>();
         DicomFileReadSuccess = IsADicomImage = DicomDir = false;
-        Tansfersyntax = string.Empty;
+        TransferSyntax = string.Empty;
         Width = Height = BitsAllocated = 0;
         _samplesPerPixel = 1;
         _pixelRepresentation = 0;
@@ -157,9 +157,9 @@ public class DicomDecoder
         while (position + 8 <= _data.Length)
         {
             bool meta = BitConverter.ToUInt16(_data, (int)position) == 0x0002;
-            if (!meta && Tansfersyntax != ImplicitLittleEndian && Tansfersyntax != ExplicitLittleEndian)
+            if (!meta && TransferSyntax != ImplicitLittleEndian && TransferSyntax != ExplicitLittleEndian)
                 return;
-            if (!ReadElement(ref position, meta || Tansfersyntax == ExplicitLittleEndian))
+            if (!ReadElement(ref position, meta || TransferSyntax == ExplicitLittleEndian))
                 break;
         }
 
@@ -251,7 +251,7 @@ public class DicomDecoder
                 DicomDir = value == MediaStorageDicomDir;
                 break;
             case 0x00020010:
-                Tansfersyntax = value;
+                TransferSyntax = value;
                 break;
             case 0x00280002:
                 _samplesPerPixel = int.Parse(value);
