@@ -165,8 +165,7 @@ public class DicomIO
                         value = 0;
                     }
 
-                    var v8 = (byte)value;
-                    _pixels8.Add(v8);
+                    _pixels8.Add((byte)value);
                 }
 
                 CreateImage();

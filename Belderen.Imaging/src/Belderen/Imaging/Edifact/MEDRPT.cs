@@ -65,8 +65,7 @@ namespace Belderen.Imaging.Edifact
                         {
                             // Joined with no separator, so "abc" + "def" becomes "abcdef". The
                             // stored FTX is changed in place and the incoming one is dropped.
-                            string s = this.FTXCollection[max].textLiteral + ((FTX)obj).textLiteral;
-                            FTXCollection[max].textLiteral = s;
+                            FTXCollection[max].textLiteral = this.FTXCollection[max].textLiteral + ((FTX)obj).textLiteral;
                         }
                         else
                             this.FTXCollection.Add((FTX)obj);
