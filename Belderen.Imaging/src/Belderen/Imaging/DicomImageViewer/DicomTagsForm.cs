@@ -61,13 +61,13 @@ public class DicomTagsForm : Form
       {
         string s = this.str[i];
         int index = s.IndexOf("//");
-        string fileName = s.Substring(0, index);
+        string tag = s.Substring(0, index);
         string groupTag = s.Substring(0, 4);
         string elementTag = s.Substring(4, 4);
-        string s0 = s.Substring(index + 2);
-        int index1 = s0.IndexOf(":");
-        string description = s0.Substring(0, index1);
-        string tagValue = s0.Substring(index1 + 1);
+        string rest = s.Substring(index + 2);
+        int colon = rest.IndexOf(":");
+        string description = rest.Substring(0, colon);
+        string tagValue = rest.Substring(colon + 1);
         this.listView1.Items.Add(new XPListViewItem(new string[] { groupTag, elementTag, description, tagValue }, 0));
       }
 
