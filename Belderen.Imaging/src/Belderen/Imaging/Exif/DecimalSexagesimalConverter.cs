@@ -280,7 +280,7 @@ namespace Belderen.Imaging.Exif
 		{
 			try
 			{
-				this.numericUpDownDegree.Value = (decimal)GeoData.ConvertSexagesimalTpDecimal((double)this.numericUpDownHour.Value,
+				this.numericUpDownDegree.Value = (decimal)GeoData.ConvertSexagesimalToDecimal((double)this.numericUpDownHour.Value,
 			                                                                                    (double)this.numericUpDownMinute.Value,
 			                                                                                    (double)this.numericUpDownSecond.Value);
 			}

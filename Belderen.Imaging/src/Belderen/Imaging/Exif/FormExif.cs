@@ -365,10 +365,10 @@ namespace Belderen.Imaging.Exif
             string[] tmpLat = _latitude.Split(';');
             // Parses the raw ';' parts again, since the displayed text is already formatted.
             // Reached only when both values exist, because the button is otherwise disabled.
-            double latitude = GeoData.ConvertSexagesimalTpDecimal(Convert.ToDouble(tmpLat[0]), Convert.ToDouble(tmpLat[1]), Convert.ToDouble(tmpLat[2]));
+            double latitude = GeoData.ConvertSexagesimalToDecimal(Convert.ToDouble(tmpLat[0]), Convert.ToDouble(tmpLat[1]), Convert.ToDouble(tmpLat[2]));
 
             string[] tmpLng = _longitude.Split(';');
-            double longitude = GeoData.ConvertSexagesimalTpDecimal(Convert.ToDouble(tmpLng[0]), Convert.ToDouble(tmpLng[1]), Convert.ToDouble(tmpLng[2]));
+            double longitude = GeoData.ConvertSexagesimalToDecimal(Convert.ToDouble(tmpLng[0]), Convert.ToDouble(tmpLng[1]), Convert.ToDouble(tmpLng[2]));
 
             Navigate.GoogleEarth(_latitudeRef == "S" ? -latitude : latitude, _longitudeRef == "W" ? -longitude : longitude, tagValue);
          }
@@ -389,10 +389,10 @@ namespace Belderen.Imaging.Exif
 
             string tagValue = string.Format("{0}{1}{2}", _imageTitle, _latitudeText, _longitudeText);
             string[] tmpLat = _latitude.Split(';');
-            double latitude = GeoData.ConvertSexagesimalTpDecimal(Convert.ToDouble(tmpLat[0]), Convert.ToDouble(tmpLat[1]), Convert.ToDouble(tmpLat[2]));
+            double latitude = GeoData.ConvertSexagesimalToDecimal(Convert.ToDouble(tmpLat[0]), Convert.ToDouble(tmpLat[1]), Convert.ToDouble(tmpLat[2]));
 
             string[] tmpLng = _longitude.Split(';');
-            double longitude = GeoData.ConvertSexagesimalTpDecimal(Convert.ToDouble(tmpLng[0]), Convert.ToDouble(tmpLng[1]), Convert.ToDouble(tmpLng[2]));
+            double longitude = GeoData.ConvertSexagesimalToDecimal(Convert.ToDouble(tmpLng[0]), Convert.ToDouble(tmpLng[1]), Convert.ToDouble(tmpLng[2]));
 
             Navigate.MicrosoftVirtualEarth(_latitudeRef == "S" ? -latitude : latitude, _longitudeRef == "W" ? -longitude : longitude, tagValue);
          }

@@ -8,7 +8,7 @@ namespace Belderen.Tools.GPS
     /// </summary>
     public static class GeoData
     {
-        public static double ConvertSexagesimalTpDecimal(double degree, double minute, double second)
+        public static double ConvertSexagesimalToDecimal(double degree, double minute, double second)
         {
             return degree + minute / 60 + second / 3600;
         }
