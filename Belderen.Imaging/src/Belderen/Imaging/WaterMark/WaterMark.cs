@@ -220,7 +220,7 @@ namespace Belderen.Imaging.WaterMark
                 //记录水印的宽、高
                 int markWidth = _imageWatermark.Width;            //获得水印的宽度
                 // Both sizes are in pixels and the logo is drawn unscaled at this size.
-                int makeHeight = _imageWatermark.Height;          //获得水印的高度
+                int markHeight = _imageWatermark.Height;          //获得水印的高度
                 //初始化绘图坐标
                 int x = 0;
                 int y = 0;
@@ -251,44 +251,44 @@ namespace Belderen.Imaging.WaterMark
                     case ContentAlignment.MiddleLeft:
                         {
                             x = 10;
-                            y = (Height / 2) - (makeHeight / 2);
+                            y = (Height / 2) - (markHeight / 2);
                         }
                         break;
                     case ContentAlignment.MiddleCenter:
                         {
                             x = (Width / 2) - (markWidth / 2);
-                            y = (Height / 2) - (makeHeight / 2);
+                            y = (Height / 2) - (markHeight / 2);
 
                         }
                         break;
                     case ContentAlignment.MiddleRight:
                         {
                             x = (Width - markWidth) - 10;
-                            y = (Height / 2) - (makeHeight / 2);
+                            y = (Height / 2) - (markHeight / 2);
                         }
                         break;
                     case ContentAlignment.BottomLeft:
                         {
                             x = 10;
-                            y = (Height - makeHeight) - 10;
+                            y = (Height - markHeight) - 10;
                         }
                         break;
                     case ContentAlignment.BottomCenter:
                         {
                             x = (Width / 2) - (markWidth / 2);
-                            y = (Height - makeHeight) - 10;
+                            y = (Height - markHeight) - 10;
                         }
                         break;
                     case ContentAlignment.BottomRight:
                         {
                             x = (Width - markWidth) - 10;
-                            y = (Height - makeHeight) - 10;
+                            y = (Height - markHeight) - 10;
                         }
                         break;
                 }
                 //绘图。
-                g2.DrawImage(_imageWatermark, new Rectangle(x, y, markWidth, makeHeight), 0, 0,
-                            markWidth, makeHeight, GraphicsUnit.Pixel, imgAttributes);
+                g2.DrawImage(_imageWatermark, new Rectangle(x, y, markWidth, markHeight), 0, 0,
+                            markWidth, markHeight, GraphicsUnit.Pixel, imgAttributes);
 
             }
 
