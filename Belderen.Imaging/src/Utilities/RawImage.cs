@@ -124,7 +124,7 @@ namespace Utilities
                 for (int y = 0; y < data.Height; y++)
                 {
                     // Get a pointer to each scan line of our new bitmap
-                    byte* ptrData = (byte *)((byte *)data.Scan0 + y*data.Stride);
+                    byte* ptrData = (byte *)data.Scan0 + y*data.Stride;
 
                     // Get current scan line
                     int nScanLine = y * data.Height;
@@ -151,9 +151,9 @@ namespace Utilities
                         int otherIndex = x * nByteCount;
                         // Format24bppRgb stores bytes in blue, green, red order; writing the same
                         // value to all three gives gray.
-                        ptrData[otherIndex] =  (byte)value;
-                        ptrData[otherIndex + 1] =  (byte)value;
-                        ptrData[otherIndex + 2] =  (byte)value;
+                        ptrData[otherIndex] =  value;
+                        ptrData[otherIndex + 1] =  value;
+                        ptrData[otherIndex + 2] =  value;
                     }
                 }
 

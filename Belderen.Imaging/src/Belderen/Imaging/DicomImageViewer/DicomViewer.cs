@@ -106,7 +106,7 @@ public class DicomViewer : Form
             {
               // This stretches min..max linearly to 0..255. E.g. min 40, max 200: 120 gives
               // 80*255/160 = 127.5, which Convert.ToByte rounds to the even 128.
-              double doub = ((double)(this._pixels8[i] - minValue) * 255.0) / range;
+              double doub = ((this._pixels8[i] - minValue) * 255.0) / range;
               this._pixels8[i] = System.Convert.ToByte(doub);
             }
           }
@@ -139,7 +139,7 @@ public class DicomViewer : Form
             {
               // This is the same stretch to 0..65535. E.g. min 1000, max 3000: 2000 gives 32767.5,
               // rounded to 32768.
-              double doub = ((double)(this._pixels16[i] - minValue) * 65535.0) / range;
+              double doub = ((this._pixels16[i] - minValue) * 65535.0) / range;
               this._pixels16[i] = System.Convert.ToUInt16(doub);
             }
           }
@@ -149,7 +149,7 @@ public class DicomViewer : Form
           {
             // 65535 / 255 = 257, so the top values clamp to 255. The byte cast truncates, e.g.
             // 32768 / 255 = 128.5 becomes 128.
-            double x = ((double)(this._pixels16[i])) / 255.0; //Scale to 8 bit range
+            double x = this._pixels16[i] / 255.0; //Scale to 8 bit range
             if (x > 255.0)
               x = 255.0;
             if (x < 0.0)

@@ -266,9 +266,9 @@ namespace Belderen.Imaging.Exif
 				// The list holds whole numbers in degree, minute, second order. Any fraction of a
 				// second is lost here.
 				List<int> sexagesimal = GeoData.ConvertDecimalDegreesToSexagesimalToArray((double)this.numericUpDownDegree.Value);
-				this.numericUpDownHour.Value = (decimal)sexagesimal[0];
-				this.numericUpDownMinute.Value = (decimal)sexagesimal[1];
-				this.numericUpDownSecond.Value = (decimal)sexagesimal[2];
+				this.numericUpDownHour.Value = sexagesimal[0];
+				this.numericUpDownMinute.Value = sexagesimal[1];
+				this.numericUpDownSecond.Value = sexagesimal[2];
 			}
 			catch(Exception ex)
 			{
