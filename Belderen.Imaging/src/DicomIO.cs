@@ -165,8 +165,7 @@ public class DicomIO
                         value = 0;
                     }
 
-                    var v8 = (byte)value;
-                    _pixels8.Add(v8);
+                    _pixels8.Add((byte)value);
                 }
 
                 CreateImage();
@@ -184,7 +183,7 @@ public class DicomIO
             {
                 throw new ApplicationException(Resources.DiCom_ContainsNoImage);
             }
-            MessageBox.Show(string.Format(Resources.DiCom_TransfersyntaxNorSupported, _dicomDecoder.Tansfersyntax), Resources.AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
+            MessageBox.Show(string.Format(Resources.DiCom_TransfersyntaxNorSupported, _dicomDecoder.TransferSyntax), Resources.AppName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk); 
 
             _pixels8.Clear();
 
