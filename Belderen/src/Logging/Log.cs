@@ -448,8 +448,7 @@ namespace Belderen.Logging {
     public static class ConfigSettings {
         public static string ReadSetting(string key) {
             // Returns null when the key is absent, and callers must allow for that.
-            var result = System.Configuration.ConfigurationManager.AppSettings[key];
-            return result;
+            return System.Configuration.ConfigurationManager.AppSettings[key];
         }
     }
 
