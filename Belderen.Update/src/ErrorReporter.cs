@@ -36,7 +36,7 @@ namespace Belderen.Update
 		{
 			// ServicePointManager is process-wide, so this callback applies to every HTTPS request
 			// the application makes, not only to this service.
-			ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(TrustAllCertificateCallback);
+			ServicePointManager.ServerCertificateValidationCallback = new RemoteCertificateValidationCallback(AcceptValidCertificateCallback);
 			// parameter from app.config
 			_webservice = new Service();
 			_webservice.Url = ConfigurationManager.AppSettings.Get("UpdateWebServiceUrl");
@@ -50,7 +50,7 @@ namespace Belderen.Update
 		}
 
 		// callback that accepts only certificates without policy errors
-		private static bool TrustAllCertificateCallback(object sender, X509Certificate cert,
+		private static bool AcceptValidCertificateCallback(object sender, X509Certificate cert,
 			X509Chain chain, SslPolicyErrors errors)
 		{
 			// Any chain or name error rejects the connection.
