@@ -310,7 +310,7 @@ namespace Belderen.Twain.TwainLib
                     break;
                 // In a range container the current value lives at offset 18, after the minimum,
                 // maximum, step and default fields, each four bytes apart starting at offset 2.
-                case 6: // Range - writes the current value
+                case (short)TwContainerType.Range: // writes the current value
                     switch (typeOfValue)
                     {
                         case TwType.Int8:
