@@ -43,7 +43,7 @@ namespace Belderen.Twain.TwainLib
         public TwCapability(TwCap cap)
         {
             Cap = (short)cap;
-            ConType = (short)(-1);
+            ConType = -1;
         }
         internal TwCapability(TwCap cap, TwContainerType containerType)
         {
@@ -72,7 +72,7 @@ namespace Belderen.Twain.TwainLib
             // valid until the matching unlock.
             IntPtr tmp = Twain.GlobalLock(Handle);
             Marshal.WriteInt16(tmp, 0, (short)type);
-            Marshal.WriteInt32(tmp, 2, (int)sval);
+            Marshal.WriteInt32(tmp, 2, sval);
             Twain.GlobalUnlock(Handle);
 
         }
@@ -94,38 +94,38 @@ namespace Belderen.Twain.TwainLib
 
         private byte ReadInt8(IntPtr intPtr, short offset)
         {
-            return Marshal.ReadByte(intPtr, (int)offset);
+            return Marshal.ReadByte(intPtr, offset);
         }
         private void WriteInt8(IntPtr intPtr, short offset, byte val)
         {
-            Marshal.WriteByte(intPtr, (int)offset, val);
+            Marshal.WriteByte(intPtr, offset, val);
         }
 
         private ushort ReadUInt16(IntPtr intPtr, short offset)
         {
-            return (ushort)Marshal.ReadInt16(intPtr, (int)offset);
+            return (ushort)Marshal.ReadInt16(intPtr, offset);
         }
         private short ReadInt16(IntPtr intPtr, short offset)
         {
-            return Marshal.ReadInt16(intPtr, (int)offset);
+            return Marshal.ReadInt16(intPtr, offset);
         }
         private void WriteInt16(IntPtr intPtr, short offset,short val)
         {
-             Marshal.WriteInt16(intPtr, (int)offset,val);
+             Marshal.WriteInt16(intPtr, offset,val);
         }
 
         private uint ReadUInt32(IntPtr intPtr, short offset)
         {
-            return (uint)Marshal.ReadInt32(intPtr, (int)offset);
+            return (uint)Marshal.ReadInt32(intPtr, offset);
         }
         private int ReadInt32(IntPtr intPtr, short offset)
         {
-            return Marshal.ReadInt32(intPtr, (int)offset);
+            return Marshal.ReadInt32(intPtr, offset);
         }
 
         private void WriteInt32(IntPtr intPtr, short offset, int val)
         {
-            Marshal.WriteInt32(intPtr, (int)offset, val);
+            Marshal.WriteInt32(intPtr, offset, val);
         }
         /// <summary>
         /// Read a bool from marshaled memory into local form
@@ -133,19 +133,19 @@ namespace Belderen.Twain.TwainLib
         private bool ReadBool(IntPtr intPtr, short offset)
         {
             // Only a byte equal to exactly 1 reads as true. Any other nonzero byte reads as false.
-            return (Marshal.ReadByte(intPtr, (int)offset) == 1) ? true : false;
+            return (Marshal.ReadByte(intPtr, offset) == 1) ? true : false;
         }
         private void WriteBool(IntPtr intPtr, short offset, bool val)
         {
             if (val)
-                Marshal.WriteByte(intPtr, (int)offset, 1);
+                Marshal.WriteByte(intPtr, offset, 1);
             else
-                Marshal.WriteByte(intPtr, (int)offset, 0);
+                Marshal.WriteByte(intPtr, offset, 0);
         }
         private float ReadFix32(IntPtr intPtr, short offset)
         {
             var fix32 = new TwFix32();
-            fix32.Whole = Marshal.ReadInt16(intPtr, (int)offset);
+            fix32.Whole = Marshal.ReadInt16(intPtr, offset);
             // Fix32 is a signed whole part at the offset followed by an unsigned fraction two
             // bytes later, four bytes in total.
             fix32.Frac = (ushort)Marshal.ReadInt16(intPtr,offset+2);
@@ -157,7 +157,7 @@ namespace Belderen.Twain.TwainLib
             var fix32 = new TwFix32();
             fix32.FromFloat(val);
 
-            Marshal.WriteInt16(intPtr, (int)offset, fix32.Whole);
+            Marshal.WriteInt16(intPtr, offset, fix32.Whole);
             Marshal.WriteInt16(intPtr, offset+2, (short)fix32.Frac);
             
         }
@@ -177,7 +177,7 @@ namespace Belderen.Twain.TwainLib
         {
             // The field holds a pointer to a BSTR, not inline characters. The returned string is a
             // managed copy, and the BSTR itself is not freed here.
-            return Marshal.PtrToStringBSTR(Marshal.ReadIntPtr(intPtr, (int)offset));
+            return Marshal.PtrToStringBSTR(Marshal.ReadIntPtr(intPtr, offset));
         }
 
         private void WriteStr32(IntPtr intPtr, short offset, String val)
@@ -186,32 +186,32 @@ namespace Belderen.Twain.TwainLib
             // Only the pointer is stored in the block, so a BSTR replaced by a later write is
             // never freed here.
             IntPtr tmp = Marshal.StringToBSTR((val.Length > 32 ? val.Substring(0, 32) : val) + "\0");
-            Marshal.WriteIntPtr(intPtr, (int)offset, tmp);
+            Marshal.WriteIntPtr(intPtr, offset, tmp);
         }
         private void WriteStr64(IntPtr intPtr, short offset, String val)
         {
             IntPtr tmp = Marshal.StringToBSTR((val.Length > 64 ? val.Substring(0, 64) : val) + "\0");
-            Marshal.WriteIntPtr(intPtr, (int)offset, tmp);
+            Marshal.WriteIntPtr(intPtr, offset, tmp);
         }
         private void WriteStr128(IntPtr intPtr, short offset, String val)
         {
             IntPtr tmp = Marshal.StringToBSTR((val.Length > 128 ? val.Substring(0, 128) : val) + "\0");
-            Marshal.WriteIntPtr(intPtr, (int)offset, tmp);
+            Marshal.WriteIntPtr(intPtr, offset, tmp);
         }
         private void WriteStr255(IntPtr intPtr, short offset, String val)
         {
             IntPtr tmp = Marshal.StringToBSTR((val.Length > 255 ? val.Substring(0, 255) : val) + "\0");
-            Marshal.WriteIntPtr(intPtr, (int)offset, tmp);
+            Marshal.WriteIntPtr(intPtr, offset, tmp);
         }
         private void WriteStr512(IntPtr intPtr, short offset, String val)
         {
             IntPtr tmp = Marshal.StringToBSTR((val.Length > 512 ? val.Substring(0, 512) : val) + "\0");
-            Marshal.WriteIntPtr(intPtr, (int)offset, tmp);
+            Marshal.WriteIntPtr(intPtr, offset, tmp);
         }
         private void WriteStr1024(IntPtr intPtr, short offset, String val)
         {
             IntPtr tmp = Marshal.StringToBSTR((val.Length > 1024 ? val.Substring(0, 1024) : val) + "\0");
-            Marshal.WriteIntPtr(intPtr, (int)offset, tmp);
+            Marshal.WriteIntPtr(intPtr, offset, tmp);
         }
 
         #endregion
