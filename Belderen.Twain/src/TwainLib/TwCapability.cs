@@ -486,14 +486,14 @@ namespace Belderen.Twain.TwainLib
                             break;
 
                         case TwType.Fix32:
-                            var vent3 = new EnumContainer(); var vent32s = new Int16[numberOfValues];
+                            var ventFix32 = new EnumContainer(); var fix32s = new Int16[numberOfValues];
                             for (int i = 0; i < numberOfValues; i++)
-                                vent32s[i] = (short)ReadFix32(hmem, (short)(14 + i * 4));
+                                fix32s[i] = (short)ReadFix32(hmem, (short)(14 + i * 4));
 
-                            vent3.CurrentValue = vent32s[ReadInt32(hmem, 6)];
-                            vent3.DefaultValue = vent32s[ReadInt32(hmem, 10)];
-                            vent3.ValidEnums = vent32s;
-                            rValue = vent3;
+                            ventFix32.CurrentValue = fix32s[ReadInt32(hmem, 6)];
+                            ventFix32.DefaultValue = fix32s[ReadInt32(hmem, 10)];
+                            ventFix32.ValidEnums = fix32s;
+                            rValue = ventFix32;
                             break;
 
                         case TwType.Frame:
