@@ -83,12 +83,12 @@ namespace Belderen.Twain
             }
 
             // apply the value and get back a return code
-            TwCapability capability2 = new TwCapability(this.twCap , TwContainerType.Enum);
-            capability2.SetSval(this.TwType, this.CurrentValue);
+            TwCapability enumCapability = new TwCapability(this.twCap , TwContainerType.Enum);
+            enumCapability.SetSval(this.TwType, this.CurrentValue);
           
 
             // apply the value and get back a return code
-            switch (TwainLib.Twain.DScap(localAppId, localSrcId, TwDG.Control, TwDAT.Capability, TwMSG.Set, capability2))
+            switch (TwainLib.Twain.DScap(localAppId, localSrcId, TwDG.Control, TwDAT.Capability, TwMSG.Set, enumCapability))
             {
                 case TwRC.Success:
                     valueApplied2 = true;
@@ -142,10 +142,10 @@ namespace Belderen.Twain
                         {
                             // copy the current value from the holder to the capability structure
                             this.SetCapability(new TwCapability(this.TwCap, TwContainerType.Enum));
-                            TwCapability capability2 = this.TwCapability;
-                            capability2.SetSval(this.TwType, this.CurrentValue);
+                            TwCapability enumCapability = this.TwCapability;
+                            enumCapability.SetSval(this.TwType, this.CurrentValue);
                             // apply the value and get back a return code
-                            switch (TwainLib.Twain.DScap(appid, srcds, TwDG.Control, TwDAT.Capability, TwMSG.Set, capability2))
+                            switch (TwainLib.Twain.DScap(appid, srcds, TwDG.Control, TwDAT.Capability, TwMSG.Set, enumCapability))
                             {
                                 case TwRC.Success:
                                     this.SetCanWrite(true);
