@@ -52,7 +52,6 @@ namespace Belderen.Twain
             // any of them is set.
             bool valueApplied1 = false;
             bool valueApplied2 = false;
-            bool valueApplied3 = false;
 
             // we use stored twain session-credentials to ensure that always the same DataSource is accessed
             // do NOT create new twain-session-credentials because of this parameter
@@ -103,7 +102,7 @@ namespace Belderen.Twain
 
             // True if either Set call returned Success or CheckStatus. Other return codes count as
             // failure; no exception is thrown.
-            return valueApplied1 || valueApplied2 || valueApplied3;
+            return valueApplied1 || valueApplied2;
 
         }
 
