@@ -373,7 +373,7 @@ namespace Belderen.Twain
                                     this.SetDefaultValue((TwBitdepthreduction)Convert.ToInt16(container));
                                     break;
                                 case TwCap.ICAP_FLIPROTATION:
-                                    this.SetDefaultValue((TwFliprotaion)Convert.ToInt16(container));
+                                    this.SetDefaultValue((TwFliprotation)Convert.ToInt16(container));
                                     break;
                                 case TwCap.ICAP_SUPPORTEDBARCODETYPES:
                                 case TwCap.ICAP_BARCODESEARCHPRIORITIES:
@@ -501,7 +501,7 @@ namespace Belderen.Twain
                                     this.CurrentValue = (TwBitdepthreduction)Convert.ToInt16(container);
                                     break;
                                 case TwCap.ICAP_FLIPROTATION:
-                                    this.CurrentValue = (TwFliprotaion)Convert.ToInt16(container);
+                                    this.CurrentValue = (TwFliprotation)Convert.ToInt16(container);
                                     break;
                                 case TwCap.ICAP_SUPPORTEDBARCODETYPES:
                                 case TwCap.ICAP_BARCODESEARCHPRIORITIES:

@@ -95,7 +95,7 @@ namespace Belderen.Twain.TwainLib
     public enum TwPlanarchunky : short { CHUNKY = 0, PLANAR = 1 }
     public enum TwBitOrderCodes : short { LSBFIRST = 0, MSBFIRST = 1 }
     public enum TwBitdepthreduction : short { THRESHOLD = 0, HALFTONE = 1, CUSTHALFTONE = 2, DIFFUSION = 3 }
-    public enum TwFliprotaion : short { BOOK = 0, FANFOLD = 1 }
+    public enum TwFliprotation : short { BOOK = 0, FANFOLD = 1 }
     public enum TwSupportedBarCodeTypes : short { X3OF9 = 0, X2OF5INTERLEAVED = 1, CODE128 = 5, QRCODE = 23 }
     public enum TwBarCodeSearchMode : short { HORZ = 0, VERT = 1, HORZVERT = 2, VERTHORZ = 3 }
     public enum TwSupportedPatchCodeTypes : short { PATCH1 = 0, PATCH2 = 1, PATCH3 = 2, PATCH4 = 3, PATCH6 = 4, PATCHT = 5 }
