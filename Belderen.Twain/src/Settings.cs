@@ -569,7 +569,7 @@ namespace Belderen.Twain
             // The list order is the mapping: the selected position is cast straight to
             // TwPixelType, so "RGB" at index 2 yields (TwPixelType)2. Reordering the designer
             // items changes what is scanned, and -1 is cast when nothing is selected.
-            get { return (TwPixelType) (short) comboBoxTwPixelType.SelectedIndex; }
+            get { return (TwPixelType)comboBoxTwPixelType.SelectedIndex; }
         }
 
         /// <summary>
@@ -587,20 +587,20 @@ namespace Belderen.Twain
         public TwDuplex Duplex
         {
             // Index 0 is NONE, 1 ONEPASSDUPLEX, 2 TWOPASSDUPLEX.
-            get { return (TwDuplex) (short) comboBoxDuplex.SelectedIndex; }
+            get { return (TwDuplex)comboBoxDuplex.SelectedIndex; }
         }
 
         public TwLightSource LightSource
         {
             // The index follows the designer list RED, GREEN, BLUE, NONE, WHITE, UV, IR, so "NONE"
             // yields 3.
-            get { return (TwLightSource)(short)comboBoxLightSource.SelectedIndex; }
+            get { return (TwLightSource)comboBoxLightSource.SelectedIndex; }
         }
 
         public TwOrientation Orientation
         {
             // ROT0 maps to 0 through ROT270 to 3.
-            get { return (TwOrientation)(short)comboBoxOrientation.SelectedIndex; }
+            get { return (TwOrientation)comboBoxOrientation.SelectedIndex; }
         }
 
         public TwSupportedSize SupportedSize
