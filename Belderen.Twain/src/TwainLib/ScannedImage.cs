@@ -59,8 +59,6 @@ namespace Belderen.Twain.TwainLib
 
 		public Bitmap GetBitmap(Size size, IntPtr windowHandle)
 		{
-			Bitmap	result		= null;
-
 			Graphics	windowGraphics	= Graphics.FromHwnd(windowHandle);
 			IntPtr		windowHdc		= windowGraphics.GetHdc();
 			IntPtr		memoryHdc		= Belderen.Twain.TwainLib.Statics.CreateCompatibleDC(windowHdc);
@@ -87,13 +85,12 @@ namespace Belderen.Twain.TwainLib
 			// release hdc obtained from Graphics and dispose Graphics object to release file reference
 			windowGraphics.ReleaseHdc(windowHdc);
 			windowGraphics.Dispose();
-			result = null;
 			GC.Collect();
 			GC.WaitForPendingFinalizers();
 			// FromHbitmap copies the pixels into a new Bitmap, so the GDI bitmap can be deleted
 			// right after.
 			Bitmap imageResult = Bitmap.FromHbitmap(hbmp);
-			Belderen.Twain.TwainLib.Statics.DeleteObject((IntPtr)hbmp);
+			Belderen.Twain.TwainLib.Statics.DeleteObject(hbmp);
 
 			return imageResult;
 		}
