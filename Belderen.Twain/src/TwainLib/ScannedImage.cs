@@ -61,7 +61,7 @@ namespace Belderen.Twain.TwainLib
 		{
 			Graphics	windowGraphics	= Graphics.FromHwnd(windowHandle);
 			IntPtr		windowHdc		= windowGraphics.GetHdc();
-			IntPtr		memoryHdc		= Belderen.Twain.TwainLib.Statics.CreateCompatibleDC(windowHdc);
+			IntPtr		memoryHdc		= Statics.CreateCompatibleDC(windowHdc);
 
 			// create a new empty bitmap and obtain hbitmap instead of hdc from graphics
 			// create original object and delete to save memory
@@ -71,10 +71,10 @@ namespace Belderen.Twain.TwainLib
 			IntPtr oldbmp  = Statics.SelectObject(memoryHdc, hbmp);
 
 			// the actual resizing and drawing of the image portion to the new bitmap
-			Belderen.Twain.TwainLib.Statics.StretchDIBits(memoryHdc, 
+			Statics.StretchDIBits(memoryHdc, 
 				0, 0, size.Width, size.Height,
 				0, 0, bmprect.Width, bmprect.Height, pixptr, 
-				bmpptr, 0, Belderen.Twain.TwainLib.Statics.SRCCOPY);
+				bmpptr, 0, Statics.SRCCOPY);
 	
 			// select original object back into memory hdc
 			Statics.SelectObject(memoryHdc, oldbmp);
@@ -90,7 +90,7 @@ namespace Belderen.Twain.TwainLib
 			// FromHbitmap copies the pixels into a new Bitmap, so the GDI bitmap can be deleted
 			// right after.
 			Bitmap imageResult = Bitmap.FromHbitmap(hbmp);
-			Belderen.Twain.TwainLib.Statics.DeleteObject(hbmp);
+			Statics.DeleteObject(hbmp);
 
 			return imageResult;
 		}
