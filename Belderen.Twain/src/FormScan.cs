@@ -571,7 +571,7 @@ namespace Belderen.Twain
                 printPrvDlg.Icon = Properties.Resources.Print;
                 printPrvDlg.Text = Properties.Resources.Dialog_PrintPreview;
 
-                int result = (int)printPrvDlg.ShowDialog();
+                printPrvDlg.ShowDialog();
             }
             catch (Exception e)
             {
@@ -583,7 +583,6 @@ namespace Belderen.Twain
         {
             String dll = Assembly.GetExecutingAssembly().Location;
             String versionText = FileVersionInfo.GetVersionInfo(dll).FileVersion;
-            String appName = FileVersionInfo.GetVersionInfo(dll).ProductName;
             Font printFont = new Font("Arial", 8);
 
             if (scalablePictureBox1.Picture == null)
@@ -824,7 +823,6 @@ namespace Belderen.Twain
             
                 _undo = (Bitmap)CurrentUsedBitmap.Clone();
 
-                Bitmap result = _undo;
                 Belderen.Imaging.Deskew skew = new Belderen.Imaging.Deskew((Bitmap)scalablePictureBox1.Picture);
                 // Skew angles inside the threshold leave the image untouched. The image is rotated
                 // by the negated angle to counter the skew.
@@ -970,7 +968,7 @@ namespace Belderen.Twain
                     string[] filenames = new string[] { _dragImageFilename };
                     DataObject obj = new DataObject(DataFormats.FileDrop, filenames);
 
-                    DragDropEffects effect = ((Control)sender).DoDragDrop(obj, DragDropEffects.Copy);
+                    ((Control)sender).DoDragDrop(obj, DragDropEffects.Copy);
                     // DoDragDrop blocks until the drop finishes, so the flag is cleared only after
                     // the drag ends.
                     _dragging = false;
