@@ -966,9 +966,9 @@ namespace Belderen.Twain
                 {
                     //Image Drag Out Explorer
                     string[] filenames = new string[] { _dragImageFilename };
-                    DataObject obj = new DataObject(DataFormats.FileDrop, filenames);
+                    DataObject dataObject = new DataObject(DataFormats.FileDrop, filenames);
 
-                    ((Control)sender).DoDragDrop(obj, DragDropEffects.Copy);
+                    ((Control)sender).DoDragDrop(dataObject, DragDropEffects.Copy);
                     // DoDragDrop blocks until the drop finishes, so the flag is cleared only after
                     // the drag ends.
                     _dragging = false;
