@@ -466,7 +466,7 @@ namespace Belderen.Twain
             // empty.
             if ((DragDropEffects.Copy & e.AllowedEffect) == DragDropEffects.Copy)
             {
-                aryDroppedFiles = e.Data.GetData("FileDrop") as Array;
+                aryDroppedFiles = e.Data.GetData(DataFormats.FileDrop) as Array;
             }
             if (aryDroppedFiles != null)
             {
