@@ -1130,11 +1130,11 @@ namespace Belderen.Twain
             // The spinner runs from -1 to 360. Values past 359.9 wrap round to 0, and values below
             // 0 wrap round to 359. Setting the value here raises this event again, and that second
             // call does the rotation.
-            if (angle.Value > (decimal)359.9)
-                angle.Value = (decimal)0;
-            else if (angle.Value < (decimal)0.0)
+            if (angle.Value > 359.9m)
+                angle.Value = 0;
+            else if (angle.Value < 0.0m)
             {
-                angle.Value = (decimal)359;
+                angle.Value = 359;
             }
             else
             {
