@@ -929,17 +929,17 @@ namespace Belderen.Twain
                         // position into account. For example, with 88-pixel cells, 7 columns and a
                         // scroll value of 200, a click at (100, 50) lands in column 1 and row (50
                         // + 200) / 88 = 2, which is index 2 × 7 + 1 = 15.
-                        int xPos = e.X / _panelWidth;
-                        int yPos = (e.Y + scrollBar.Value) / _panelHeight * _cols + xPos;
+                        int column = e.X / _panelWidth;
+                        int index = (e.Y + scrollBar.Value) / _panelHeight * _cols + column;
                         // The index is checked against the file list but then used to read from
                         // the image list as well. This is only correct while both lists keep the
                         // same order and the same length.
-                        if (yPos < _files.Count)
+                        if (index < _files.Count)
                         {
-                            _dragImageFilename = _files[yPos];
-                            scalablePictureBox1.Picture = _images[yPos];
+                            _dragImageFilename = _files[index];
+                            scalablePictureBox1.Picture = _images[index];
                             ShowImageinfo(scalablePictureBox1.Picture, _dragImageFilename);
-                            _currentSelectedImageIndex = yPos;
+                            _currentSelectedImageIndex = index;
                             _currentShownImage = scalablePictureBox1.Picture;
 
                             Size dragSize = SystemInformation.DragSize;
