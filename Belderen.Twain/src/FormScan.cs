@@ -326,9 +326,9 @@ namespace Belderen.Twain
 
 				// Files and thumbnails are paired by position. The counter moves forward even when
 				// a file is skipped, so the pairing stays in step.
-				foreach (var img in this._files)
+				foreach (var file in this._files)
 				{
-					var fileInfo = new FileInfo(img);
+					var fileInfo = new FileInfo(file);
 
 					var completeFileName = Path.Combine(savePath, fileInfo.Name);
 
