@@ -52,7 +52,6 @@ namespace Belderen.Twain
             // any of them is set.
             bool valueApplied1 = false;
             bool valueApplied2 = false;
-            bool valueApplied3 = false;
 
             // we use stored twain session-credentials to ensure that always the same DataSource is accessed
             // do NOT create new twain-session-credentials because of this parameter
@@ -83,12 +82,12 @@ namespace Belderen.Twain
             }
 
             // apply the value and get back a return code
-            TwCapability capability2 = new TwCapability(this.twCap , TwContainerType.Enum);
-            capability2.SetSval(this.TwType, this.CurrentValue);
+            TwCapability enumCapability = new TwCapability(this.twCap , TwContainerType.Enum);
+            enumCapability.SetSval(this.TwType, this.CurrentValue);
           
 
             // apply the value and get back a return code
-            switch (TwainLib.Twain.DScap(localAppId, localSrcId, TwDG.Control, TwDAT.Capability, TwMSG.Set, capability2))
+            switch (TwainLib.Twain.DScap(localAppId, localSrcId, TwDG.Control, TwDAT.Capability, TwMSG.Set, enumCapability))
             {
                 case TwRC.Success:
                     valueApplied2 = true;
@@ -103,7 +102,7 @@ namespace Belderen.Twain
 
             // True if either Set call returned Success or CheckStatus. Other return codes count as
             // failure; no exception is thrown.
-            return valueApplied1 || valueApplied2 || valueApplied3;
+            return valueApplied1 || valueApplied2;
 
         }
 
@@ -142,10 +141,10 @@ namespace Belderen.Twain
                         {
                             // copy the current value from the holder to the capability structure
                             this.SetCapability(new TwCapability(this.TwCap, TwContainerType.Enum));
-                            TwCapability capability2 = this.TwCapability;
-                            capability2.SetSval(this.TwType, this.CurrentValue);
+                            TwCapability enumCapability = this.TwCapability;
+                            enumCapability.SetSval(this.TwType, this.CurrentValue);
                             // apply the value and get back a return code
-                            switch (TwainLib.Twain.DScap(appid, srcds, TwDG.Control, TwDAT.Capability, TwMSG.Set, capability2))
+                            switch (TwainLib.Twain.DScap(appid, srcds, TwDG.Control, TwDAT.Capability, TwMSG.Set, enumCapability))
                             {
                                 case TwRC.Success:
                                     this.SetCanWrite(true);
@@ -374,7 +373,7 @@ namespace Belderen.Twain
                                     this.SetDefaultValue((TwBitdepthreduction)Convert.ToInt16(container));
                                     break;
                                 case TwCap.ICAP_FLIPROTATION:
-                                    this.SetDefaultValue((TwFliprotaion)Convert.ToInt16(container));
+                                    this.SetDefaultValue((TwFliprotation)Convert.ToInt16(container));
                                     break;
                                 case TwCap.ICAP_SUPPORTEDBARCODETYPES:
                                 case TwCap.ICAP_BARCODESEARCHPRIORITIES:
@@ -502,7 +501,7 @@ namespace Belderen.Twain
                                     this.CurrentValue = (TwBitdepthreduction)Convert.ToInt16(container);
                                     break;
                                 case TwCap.ICAP_FLIPROTATION:
-                                    this.CurrentValue = (TwFliprotaion)Convert.ToInt16(container);
+                                    this.CurrentValue = (TwFliprotation)Convert.ToInt16(container);
                                     break;
                                 case TwCap.ICAP_SUPPORTEDBARCODETYPES:
                                 case TwCap.ICAP_BARCODESEARCHPRIORITIES:

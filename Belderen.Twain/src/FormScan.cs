@@ -326,9 +326,9 @@ namespace Belderen.Twain
 
 				// Files and thumbnails are paired by position. The counter moves forward even when
 				// a file is skipped, so the pairing stays in step.
-				foreach (var img in this._files)
+				foreach (var file in this._files)
 				{
-					var fileInfo = new FileInfo(img);
+					var fileInfo = new FileInfo(file);
 
 					var completeFileName = Path.Combine(savePath, fileInfo.Name);
 
@@ -466,7 +466,7 @@ namespace Belderen.Twain
             // empty.
             if ((DragDropEffects.Copy & e.AllowedEffect) == DragDropEffects.Copy)
             {
-                aryDroppedFiles = e.Data.GetData("FileDrop") as Array;
+                aryDroppedFiles = e.Data.GetData(DataFormats.FileDrop) as Array;
             }
             if (aryDroppedFiles != null)
             {
@@ -571,7 +571,7 @@ namespace Belderen.Twain
                 printPrvDlg.Icon = Properties.Resources.Print;
                 printPrvDlg.Text = Properties.Resources.Dialog_PrintPreview;
 
-                int result = (int)printPrvDlg.ShowDialog();
+                printPrvDlg.ShowDialog();
             }
             catch (Exception e)
             {
@@ -583,7 +583,6 @@ namespace Belderen.Twain
         {
             String dll = Assembly.GetExecutingAssembly().Location;
             String versionText = FileVersionInfo.GetVersionInfo(dll).FileVersion;
-            String appName = FileVersionInfo.GetVersionInfo(dll).ProductName;
             Font printFont = new Font("Arial", 8);
 
             if (scalablePictureBox1.Picture == null)
@@ -824,7 +823,6 @@ namespace Belderen.Twain
             
                 _undo = (Bitmap)CurrentUsedBitmap.Clone();
 
-                Bitmap result = _undo;
                 Belderen.Imaging.Deskew skew = new Belderen.Imaging.Deskew((Bitmap)scalablePictureBox1.Picture);
                 // Skew angles inside the threshold leave the image untouched. The image is rotated
                 // by the negated angle to counter the skew.
@@ -931,17 +929,17 @@ namespace Belderen.Twain
                         // position into account. For example, with 88-pixel cells, 7 columns and a
                         // scroll value of 200, a click at (100, 50) lands in column 1 and row (50
                         // + 200) / 88 = 2, which is index 2 × 7 + 1 = 15.
-                        int xPos = e.X / _panelWidth;
-                        int yPos = (e.Y + scrollBar.Value) / _panelHeight * _cols + xPos;
+                        int column = e.X / _panelWidth;
+                        int index = (e.Y + scrollBar.Value) / _panelHeight * _cols + column;
                         // The index is checked against the file list but then used to read from
                         // the image list as well. This is only correct while both lists keep the
                         // same order and the same length.
-                        if (yPos < _files.Count)
+                        if (index < _files.Count)
                         {
-                            _dragImageFilename = _files[yPos];
-                            scalablePictureBox1.Picture = _images[yPos];
+                            _dragImageFilename = _files[index];
+                            scalablePictureBox1.Picture = _images[index];
                             ShowImageinfo(scalablePictureBox1.Picture, _dragImageFilename);
-                            _currentSelectedImageIndex = yPos;
+                            _currentSelectedImageIndex = index;
                             _currentShownImage = scalablePictureBox1.Picture;
 
                             Size dragSize = SystemInformation.DragSize;
@@ -968,9 +966,9 @@ namespace Belderen.Twain
                 {
                     //Image Drag Out Explorer
                     string[] filenames = new string[] { _dragImageFilename };
-                    DataObject obj = new DataObject(DataFormats.FileDrop, filenames);
+                    DataObject dataObject = new DataObject(DataFormats.FileDrop, filenames);
 
-                    DragDropEffects effect = ((Control)sender).DoDragDrop(obj, DragDropEffects.Copy);
+                    ((Control)sender).DoDragDrop(dataObject, DragDropEffects.Copy);
                     // DoDragDrop blocks until the drop finishes, so the flag is cleared only after
                     // the drag ends.
                     _dragging = false;
@@ -1132,11 +1130,11 @@ namespace Belderen.Twain
             // The spinner runs from -1 to 360. Values past 359.9 wrap round to 0, and values below
             // 0 wrap round to 359. Setting the value here raises this event again, and that second
             // call does the rotation.
-            if (angle.Value > (decimal)359.9)
-                angle.Value = (decimal)0;
-            else if (angle.Value < (decimal)0.0)
+            if (angle.Value > 359.9m)
+                angle.Value = 0;
+            else if (angle.Value < 0.0m)
             {
-                angle.Value = (decimal)359;
+                angle.Value = 359;
             }
             else
             {
