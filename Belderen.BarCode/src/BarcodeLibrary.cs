@@ -77,7 +77,7 @@ namespace Belderen.BarCode
                 var result = new List<int>();
                 // This is recomputed from the current _rawData on every read.
                 foreach (var c in Code128Rendering.Codes(_rawData)) {
-                    result.Add((int)c);
+                    result.Add(c);
                 }
                 return result;
             }
@@ -89,7 +89,7 @@ namespace Belderen.BarCode
                 // This is empty until a DataMatrix encoder has been set or created by an encode.
                 if (_datamatrix != null) {
                     foreach (var c in _datamatrix.BitpatternDatamatrix(_rawData)) {
-                        result.Add((char)c);
+                        result.Add(c);
                     }
                 }
                 return result;
@@ -1049,7 +1049,7 @@ namespace Belderen.BarCode
                     // scoot. The default size is 5 px per character plus 5, by 50. Because x
                     // starts at 5, the last bar sits at 5 × length, which leaves a 5-px right
                     // margin.
-                    finalImage = ((int)_width > 0 && (int)_height > 0) ? new Bitmap((int)_width, (int)_height) : new Bitmap((int)(_encodedValue.Length * w + w), 50);
+                    finalImage = ((int)_width > 0 && (int)_height > 0) ? new Bitmap((int)_width, (int)_height) : new Bitmap(_encodedValue.Length * w + w, 50);
                     outputColor = drawColor;
 
                     try
@@ -1165,7 +1165,7 @@ namespace Belderen.BarCode
                     break;
                 case TYPE.RoyalMail:
                 case TYPE.Singapore4StatePostal:
-                    finalImage = new Bitmap((Bitmap)Properties.Resources.UnderConstruction);
+                    finalImage = new Bitmap(Properties.Resources.UnderConstruction);
                     break;
                 // Types not listed yield null, skipping the licence step and leaving _encodedImage
                 // as it was.

@@ -217,8 +217,8 @@ namespace Belderen.BarCode
             else if (!fMultiCode)
             {
                 DateTime timeStarted = DateTime.Now;
-                // The cast picks the constructor overload that takes a string.
-                BarcodeLibrary BarcodeLibrary = new BarcodeLibrary((string)null);
+                // Made without data: DetectBarcode needs only the picture.
+                BarcodeLibrary BarcodeLibrary = new BarcodeLibrary(null);
                 List<string> res = BarcodeLibrary.DetectBarcode(eType, (Bitmap)scalablePictureBoxPreview.Picture, "");
 
                 textBoxCodeDetect.Text = "";
@@ -236,7 +236,7 @@ namespace Belderen.BarCode
 			{
 				textBoxCodeDetect.Text = "";
                 DateTime timeStarted = DateTime.Now;
-                BarcodeLibrary BarcodeLibrary = new BarcodeLibrary((string)null);
+                BarcodeLibrary BarcodeLibrary = new BarcodeLibrary(null);
                 // Returns one entry per symbology. Entries with no hits are skipped. An entry with
                 // two texts prints its type followed by "#2: ", then one line per text, then a
                 // blank line.
@@ -293,7 +293,7 @@ namespace Belderen.BarCode
             try
             {
                 // Bitmap data is tried first; dropped files are loaded only when there is none.
-                scalablePictureBoxPreview.Picture = (Image)(Bitmap)e.Data.GetData(typeof(Bitmap));
+                scalablePictureBoxPreview.Picture = (Bitmap)e.Data.GetData(typeof(Bitmap));
                 if (scalablePictureBoxPreview.Picture != null)
                 {
                     this.Invalidate();
