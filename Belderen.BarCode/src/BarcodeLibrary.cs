@@ -1058,12 +1058,12 @@ namespace Belderen.BarCode
                         {
                             g.FillRectangle(new
                                SolidBrush(BackColor), new Rectangle(0, 0, finalImage.Width, finalImage.Height));
-                            for (int j1 = 0; j1 < _encodedValue.Length; j1++)
+                            for (int index = 0; index < _encodedValue.Length; index++)
                             {
                                 // All four bar kinds cover y 30–40. 'A' also reaches up to 20, 'D'
                                 // down to 50, and 'F' spans 20–50. 'T' is only the shared band.
                                 // Any other character leaves an empty 5-px step.
-                                switch (_encodedValue[j1])
+                                switch (_encodedValue[index])
                                 {
                                     case 'A':
                                         g.DrawLine(new Pen(outputColor, b), new Point(x, newHeight + scoot), new Point(x, newHeight + 20 + scoot));
@@ -1122,39 +1122,39 @@ namespace Belderen.BarCode
                     // px per character by 20 px, e.g. 52 characters give 208×20.
                     for (int row = finalImage.Height - 1; row > 0; row--)
                     {
-                        int i1 = 0;
+                        int column = 0;
                         if (row < (finalImage.Height / 2))
                         {
-                            while (i1 < finalImage.Width)
+                            while (column < finalImage.Width)
                             {
-                                if (_encodedValue[i1 / 4] == '1')
+                                if (_encodedValue[column / 4] == '1')
                                 {
-                                    finalImage.SetPixel(i1, row, drawColor);
-                                    finalImage.SetPixel(i1 + 1, row, drawColor);
-                                    finalImage.SetPixel(i1 + 2, row, backColor);
-                                    finalImage.SetPixel(i1 + 3, row, backColor);
+                                    finalImage.SetPixel(column, row, drawColor);
+                                    finalImage.SetPixel(column + 1, row, drawColor);
+                                    finalImage.SetPixel(column + 2, row, backColor);
+                                    finalImage.SetPixel(column + 3, row, backColor);
                                 }
                                 else
                                 {
-                                    finalImage.SetPixel(i1, row, backColor);
-                                    finalImage.SetPixel(i1 + 1, row, backColor);
-                                    finalImage.SetPixel(i1 + 2, row, backColor);
-                                    finalImage.SetPixel(i1 + 3, row, backColor);
+                                    finalImage.SetPixel(column, row, backColor);
+                                    finalImage.SetPixel(column + 1, row, backColor);
+                                    finalImage.SetPixel(column + 2, row, backColor);
+                                    finalImage.SetPixel(column + 3, row, backColor);
                                 }
 
-                                i1 += 4;
+                                column += 4;
                             }
                         }
                         else
                         {
-                            while (i1 < finalImage.Width)
+                            while (column < finalImage.Width)
                             {
-                                finalImage.SetPixel(i1, row, drawColor);
-                                finalImage.SetPixel(i1 + 1, row, drawColor);
-                                finalImage.SetPixel(i1 + 2, row, backColor);
-                                finalImage.SetPixel(i1 + 3, row, backColor);
+                                finalImage.SetPixel(column, row, drawColor);
+                                finalImage.SetPixel(column + 1, row, drawColor);
+                                finalImage.SetPixel(column + 2, row, backColor);
+                                finalImage.SetPixel(column + 3, row, backColor);
 
-                                i1 += 4;
+                                column += 4;
                             }
                         }
                     }
@@ -1471,14 +1471,14 @@ namespace Belderen.BarCode
                     // These types are returned unchanged, with no label and no DPI change.
                     return img;
                 case TYPE.ONECODE:
-                    Bitmap newImage1 = (Bitmap)LabelOneCode(img, licence, product);
-                    newImage1.SetResolution(_dpi, _dpi);
-                    return newImage1;
+                    Bitmap oneCodeImage = (Bitmap)LabelOneCode(img, licence, product);
+                    oneCodeImage.SetResolution(_dpi, _dpi);
+                    return oneCodeImage;
                 case TYPE.UPCA:
                 case TYPE.UCC12:
-                    Bitmap newImage2 = (Bitmap)LabelUPCA(img);
-                    newImage2.SetResolution(_dpi, _dpi);
-                    return newImage2;
+                    Bitmap upcaImage = (Bitmap)LabelUPCA(img);
+                    upcaImage.SetResolution(_dpi, _dpi);
+                    return upcaImage;
                 default:
                     throw new Exception(Properties.Resources.MissingEncodingType);
             }
