@@ -218,8 +218,8 @@ namespace Belderen.BarCode
             {
                 DateTime timeStarted = DateTime.Now;
                 // Made without data: DetectBarcode needs only the picture.
-                BarcodeLibrary BarcodeLibrary = new BarcodeLibrary(null);
-                List<string> res = BarcodeLibrary.DetectBarcode(eType, (Bitmap)scalablePictureBoxPreview.Picture, "");
+                BarcodeLibrary barcodeLibrary = new BarcodeLibrary(null);
+                List<string> res = barcodeLibrary.DetectBarcode(eType, (Bitmap)scalablePictureBoxPreview.Picture, "");
 
                 textBoxCodeDetect.Text = "";
                 DateTime timeEnded = DateTime.Now;
@@ -236,11 +236,11 @@ namespace Belderen.BarCode
 			{
 				textBoxCodeDetect.Text = "";
                 DateTime timeStarted = DateTime.Now;
-                BarcodeLibrary BarcodeLibrary = new BarcodeLibrary(null);
+                BarcodeLibrary barcodeLibrary = new BarcodeLibrary(null);
                 // Returns one entry per symbology. Entries with no hits are skipped. An entry with
                 // two texts prints its type followed by "#2: ", then one line per text, then a
                 // blank line.
-                List<BarcodeLibrary.DetectedBarcodes> lstTypes = BarcodeLibrary.DetectBarcode((Bitmap)scalablePictureBoxPreview.Picture, "");
+                List<BarcodeLibrary.DetectedBarcodes> lstTypes = barcodeLibrary.DetectBarcode((Bitmap)scalablePictureBoxPreview.Picture, "");
                 foreach (BarcodeLibrary.DetectedBarcodes codes in lstTypes)
                 {
                     if (codes.Barcodes.Count > 0)
