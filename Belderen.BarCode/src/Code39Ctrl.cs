@@ -101,9 +101,9 @@ namespace Belderen.BarCode
 
         private void panel1_Paint(object sender, PaintEventArgs e)
         {
-			var m = new Code39(this._code, false);
-			var t = m.EncodedValue;
-			BarcodeLibrary.DrawBarCodeStandard(e.Graphics, _width, _height, t, _color, _backcolor);
+			var barcode = new Code39(this._code, false);
+			var encodedValue = barcode.EncodedValue;
+			BarcodeLibrary.DrawBarCodeStandard(e.Graphics, _width, _height, encodedValue, _color, _backcolor);
 
 			// Re-encoded from the current code on every paint so the labels and EncodedValue match
 			// the bars just drawn.
