@@ -1687,8 +1687,7 @@ namespace Belderen.BarCode
         public static Image DoEncode(TYPE iType, string data, string licence)
         {
             // Each call builds a fresh instance and returns the image its Encode made.
-            BarcodeLibrary b = new BarcodeLibrary();
-            return b.Encode(iType, data, licence);
+            return new BarcodeLibrary().Encode(iType, data, licence);
         }
 
         /// <summary>
@@ -1699,8 +1698,7 @@ namespace Belderen.BarCode
         /// <returns>An image of the barcode.</returns>
         public static Image DoEncode(TYPE iType, string data, double percent, string licence)
         {
-            BarcodeLibrary b = new BarcodeLibrary();
-            return b.Encode(iType, data, percent);
+            return new BarcodeLibrary().Encode(iType, data, percent);
         }
 
         /// <summary>
@@ -1711,8 +1709,7 @@ namespace Belderen.BarCode
         /// <returns>An image of the barcode.</returns>
         public static Image DoEncode(TYPE iType, string data, int width, int height, string licence)
         {
-            BarcodeLibrary b = new BarcodeLibrary();
-            return b.Encode(iType, data, width, height);
+            return new BarcodeLibrary().Encode(iType, data, width, height);
         }
 
         /// <summary>
@@ -1723,8 +1720,7 @@ namespace Belderen.BarCode
         /// <returns>An image of the barcode.</returns>
         public static Image DoEncode(TYPE iType, string data, Color drawColor, Color backColor, string licence)
         {
-            BarcodeLibrary b = new BarcodeLibrary();
-            return b.Encode(iType, data, drawColor, backColor, licence);
+            return new BarcodeLibrary().Encode(iType, data, drawColor, backColor, licence);
         }
 
         /// <summary>
@@ -1735,8 +1731,7 @@ namespace Belderen.BarCode
         /// <returns>An image of the barcode.</returns>
         public static Image DoEncode(TYPE iType, string data, Color drawColor, Color backColor, int width, int height, string licence)
         {
-            BarcodeLibrary b = new BarcodeLibrary();
-            return b.Encode(iType, data, drawColor, backColor, width, height, licence);
+            return new BarcodeLibrary().Encode(iType, data, drawColor, backColor, width, height, licence);
         }
 
         /// <summary>
@@ -1747,8 +1742,7 @@ namespace Belderen.BarCode
         /// <returns>An image of the barcode.</returns>
         public static Image DoEncode(TYPE iType, string data, Color drawColor, Color backColor, double percent, string licence)
         {
-            BarcodeLibrary b = new BarcodeLibrary();
-            return b.Encode(iType, data, drawColor, backColor, percent, licence);
+            return new BarcodeLibrary().Encode(iType, data, drawColor, backColor, percent, licence);
         }
     }
 }

@@ -438,8 +438,7 @@ namespace Belderen.BarCode
             	{
             		// Uses ZXing's reader with default options. It ignores the symbology chosen in
             		// the combo box and does not go through BarcodeLibrary.
-            		var reader = new BarcodeReader();
-            		var result = reader.Decode(bmp);
+            		var result = new BarcodeReader().Decode(bmp);
             		if (result != null)
                 	{
                 		toolStripStatusLabel1.Text = result.BarcodeFormat.ToString();
@@ -510,8 +509,7 @@ namespace Belderen.BarCode
         void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            About ab = new About();
-            ab.ShowDialog(this);
+            new About().ShowDialog(this);
         }
         void copyToolStripMenuItem_Click(object sender, EventArgs e)
         {
