@@ -881,7 +881,7 @@ namespace Belderen.BarCode
             // Every branch below depends on an encoded value, so Encode must have run first.
             if (_encodedValue == "") throw new Exception("The image must be encoded first.");
             Bitmap finalImage = null;
-            int newHeight = 0;
+            int offset = 0;
             switch (_encodedType)
             {
                 case TYPE.BOOKLAND:
@@ -1007,10 +1007,10 @@ namespace Belderen.BarCode
                     // about 9.5 px of it, leaving the quiet zone of 10 modules that ITF-14 needs.
                     // The default bitmap is then 135*2 + 66 = 336 wide and 135 + 16 = 151
                     // tall.
-                    newHeight = (int)(_encodedValue.Length * 2 / 8.0);
-                    finalImage = ((int)_width > 0 && (int)_height > 0) ? new Bitmap((int)_width, (int)_height) : new Bitmap(_encodedValue.Length * 2 + newHeight * 2, _encodedValue.Length + 16);
+                    offset = (int)(_encodedValue.Length * 2 / 8.0);
+                    finalImage = ((int)_width > 0 && (int)_height > 0) ? new Bitmap((int)_width, (int)_height) : new Bitmap(_encodedValue.Length * 2 + offset * 2, _encodedValue.Length + 16);
                     outputColor = drawColor;
-                    // Module j is drawn at x = newHeight + 2j + 1. With the 336-px example, the
+                    // Module j is drawn at x = offset + 2j + 1. With the 336-px example, the
                     // loop runs while 2j + 1 < 270, so j stops at 134.
                     int j = 0;
 
@@ -1018,7 +1018,7 @@ namespace Belderen.BarCode
                     {
                         g.FillRectangle(new
                            SolidBrush(BackColor), new Rectangle(0, 0, finalImage.Width, finalImage.Height));
-                        while ((((j * 2) + 1) < (finalImage.Width - (newHeight * 2))))
+                        while ((((j * 2) + 1) < (finalImage.Width - (offset * 2))))
                         {
                             if (j < _encodedValue.Length)
                             {
@@ -1029,7 +1029,7 @@ namespace Belderen.BarCode
                             }
                             // Bars stop 16 px above the bottom edge, leaving room for the text
                             // that LabelGeneric draws in the bottom 16 px.
-                            g.DrawLine(new Pen(outputColor, 2), new Point(newHeight + j * 2 + 1, 0), new Point(newHeight + j * 2 + 1, finalImage.Height - 16));
+                            g.DrawLine(new Pen(outputColor, 2), new Point(offset + j * 2 + 1, 0), new Point(offset + j * 2 + 1, finalImage.Height - 16));
                             j++;
                         }
                         // These four lines frame the bar area. Their pen width is one eighth of
@@ -1045,7 +1045,7 @@ namespace Belderen.BarCode
                     int b = 2;
                     int scoot = 20;
                     int x = w;
-                    // newHeight is still 0 here, so the vertical positions below depend only on
+                    // offset is still 0 here, so the vertical positions below depend only on
                     // scoot. The default size is 5 px per character plus 5, by 50. Because x
                     // starts at 5, the last bar sits at 5 × length, which leaves a 5-px right
                     // margin.
@@ -1066,16 +1066,16 @@ namespace Belderen.BarCode
                                 switch (_encodedValue[index])
                                 {
                                     case 'A':
-                                        g.DrawLine(new Pen(outputColor, b), new Point(x, newHeight + scoot), new Point(x, newHeight + 20 + scoot));
+                                        g.DrawLine(new Pen(outputColor, b), new Point(x, offset + scoot), new Point(x, offset + 20 + scoot));
                                         break;
                                     case 'D':
-                                        g.DrawLine(new Pen(outputColor, b), new Point(x, newHeight + 10 + scoot), new Point(x, newHeight + 30 + scoot));
+                                        g.DrawLine(new Pen(outputColor, b), new Point(x, offset + 10 + scoot), new Point(x, offset + 30 + scoot));
                                         break;
                                     case 'F':
-                                        g.DrawLine(new Pen(outputColor, b), new Point(x, newHeight + scoot), new Point(x, newHeight + 30 + scoot));
+                                        g.DrawLine(new Pen(outputColor, b), new Point(x, offset + scoot), new Point(x, offset + 30 + scoot));
                                         break;
                                     case 'T':
-                                        g.DrawLine(new Pen(outputColor, b), new Point(x, newHeight + 10 + scoot), new Point(x, newHeight + 20 + scoot));
+                                        g.DrawLine(new Pen(outputColor, b), new Point(x, offset + 10 + scoot), new Point(x, offset + 20 + scoot));
                                         break;
                                 }
                                 x = x + w;
