@@ -77,7 +77,7 @@ namespace Belderen.BarCode
                 var result = new List<int>();
                 // This is recomputed from the current _rawData on every read.
                 foreach (var c in Code128Rendering.Codes(_rawData)) {
-                    result.Add((int)c);
+                    result.Add(c);
                 }
                 return result;
             }
@@ -89,7 +89,7 @@ namespace Belderen.BarCode
                 // This is empty until a DataMatrix encoder has been set or created by an encode.
                 if (_datamatrix != null) {
                     foreach (var c in _datamatrix.BitpatternDatamatrix(_rawData)) {
-                        result.Add((char)c);
+                        result.Add(c);
                     }
                 }
                 return result;
@@ -881,7 +881,7 @@ namespace Belderen.BarCode
             // Every branch below depends on an encoded value, so Encode must have run first.
             if (_encodedValue == "") throw new Exception("The image must be encoded first.");
             Bitmap finalImage = null;
-            int newHeight = 0;
+            int offset = 0;
             switch (_encodedType)
             {
                 case TYPE.BOOKLAND:
@@ -1007,10 +1007,10 @@ namespace Belderen.BarCode
                     // about 9.5 px of it, leaving the quiet zone of 10 modules that ITF-14 needs.
                     // The default bitmap is then 135*2 + 66 = 336 wide and 135 + 16 = 151
                     // tall.
-                    newHeight = (int)(_encodedValue.Length * 2 / 8.0);
-                    finalImage = ((int)_width > 0 && (int)_height > 0) ? new Bitmap((int)_width, (int)_height) : new Bitmap(_encodedValue.Length * 2 + newHeight * 2, _encodedValue.Length + 16);
+                    offset = (int)(_encodedValue.Length * 2 / 8.0);
+                    finalImage = ((int)_width > 0 && (int)_height > 0) ? new Bitmap((int)_width, (int)_height) : new Bitmap(_encodedValue.Length * 2 + offset * 2, _encodedValue.Length + 16);
                     outputColor = drawColor;
-                    // Module j is drawn at x = newHeight + 2j + 1. With the 336-px example, the
+                    // Module j is drawn at x = offset + 2j + 1. With the 336-px example, the
                     // loop runs while 2j + 1 < 270, so j stops at 134.
                     int j = 0;
 
@@ -1018,7 +1018,7 @@ namespace Belderen.BarCode
                     {
                         g.FillRectangle(new
                            SolidBrush(BackColor), new Rectangle(0, 0, finalImage.Width, finalImage.Height));
-                        while ((((j * 2) + 1) < (finalImage.Width - (newHeight * 2))))
+                        while ((((j * 2) + 1) < (finalImage.Width - (offset * 2))))
                         {
                             if (j < _encodedValue.Length)
                             {
@@ -1029,7 +1029,7 @@ namespace Belderen.BarCode
                             }
                             // Bars stop 16 px above the bottom edge, leaving room for the text
                             // that LabelGeneric draws in the bottom 16 px.
-                            g.DrawLine(new Pen(outputColor, 2), new Point(newHeight + j * 2 + 1, 0), new Point(newHeight + j * 2 + 1, finalImage.Height - 16));
+                            g.DrawLine(new Pen(outputColor, 2), new Point(offset + j * 2 + 1, 0), new Point(offset + j * 2 + 1, finalImage.Height - 16));
                             j++;
                         }
                         // These four lines frame the bar area. Their pen width is one eighth of
@@ -1045,11 +1045,11 @@ namespace Belderen.BarCode
                     int b = 2;
                     int scoot = 20;
                     int x = w;
-                    // newHeight is still 0 here, so the vertical positions below depend only on
+                    // offset is still 0 here, so the vertical positions below depend only on
                     // scoot. The default size is 5 px per character plus 5, by 50. Because x
                     // starts at 5, the last bar sits at 5 × length, which leaves a 5-px right
                     // margin.
-                    finalImage = ((int)_width > 0 && (int)_height > 0) ? new Bitmap((int)_width, (int)_height) : new Bitmap((int)(_encodedValue.Length * w + w), 50);
+                    finalImage = ((int)_width > 0 && (int)_height > 0) ? new Bitmap((int)_width, (int)_height) : new Bitmap(_encodedValue.Length * w + w, 50);
                     outputColor = drawColor;
 
                     try
@@ -1058,24 +1058,24 @@ namespace Belderen.BarCode
                         {
                             g.FillRectangle(new
                                SolidBrush(BackColor), new Rectangle(0, 0, finalImage.Width, finalImage.Height));
-                            for (int j1 = 0; j1 < _encodedValue.Length; j1++)
+                            for (int index = 0; index < _encodedValue.Length; index++)
                             {
                                 // All four bar kinds cover y 30–40. 'A' also reaches up to 20, 'D'
                                 // down to 50, and 'F' spans 20–50. 'T' is only the shared band.
                                 // Any other character leaves an empty 5-px step.
-                                switch (_encodedValue[j1])
+                                switch (_encodedValue[index])
                                 {
                                     case 'A':
-                                        g.DrawLine(new Pen(outputColor, b), new Point(x, newHeight + scoot), new Point(x, newHeight + 20 + scoot));
+                                        g.DrawLine(new Pen(outputColor, b), new Point(x, offset + scoot), new Point(x, offset + 20 + scoot));
                                         break;
                                     case 'D':
-                                        g.DrawLine(new Pen(outputColor, b), new Point(x, newHeight + 10 + scoot), new Point(x, newHeight + 30 + scoot));
+                                        g.DrawLine(new Pen(outputColor, b), new Point(x, offset + 10 + scoot), new Point(x, offset + 30 + scoot));
                                         break;
                                     case 'F':
-                                        g.DrawLine(new Pen(outputColor, b), new Point(x, newHeight + scoot), new Point(x, newHeight + 30 + scoot));
+                                        g.DrawLine(new Pen(outputColor, b), new Point(x, offset + scoot), new Point(x, offset + 30 + scoot));
                                         break;
                                     case 'T':
-                                        g.DrawLine(new Pen(outputColor, b), new Point(x, newHeight + 10 + scoot), new Point(x, newHeight + 20 + scoot));
+                                        g.DrawLine(new Pen(outputColor, b), new Point(x, offset + 10 + scoot), new Point(x, offset + 20 + scoot));
                                         break;
                                 }
                                 x = x + w;
@@ -1122,39 +1122,39 @@ namespace Belderen.BarCode
                     // px per character by 20 px, e.g. 52 characters give 208×20.
                     for (int row = finalImage.Height - 1; row > 0; row--)
                     {
-                        int i1 = 0;
+                        int column = 0;
                         if (row < (finalImage.Height / 2))
                         {
-                            while (i1 < finalImage.Width)
+                            while (column < finalImage.Width)
                             {
-                                if (_encodedValue[i1 / 4] == '1')
+                                if (_encodedValue[column / 4] == '1')
                                 {
-                                    finalImage.SetPixel(i1, row, drawColor);
-                                    finalImage.SetPixel(i1 + 1, row, drawColor);
-                                    finalImage.SetPixel(i1 + 2, row, backColor);
-                                    finalImage.SetPixel(i1 + 3, row, backColor);
+                                    finalImage.SetPixel(column, row, drawColor);
+                                    finalImage.SetPixel(column + 1, row, drawColor);
+                                    finalImage.SetPixel(column + 2, row, backColor);
+                                    finalImage.SetPixel(column + 3, row, backColor);
                                 }
                                 else
                                 {
-                                    finalImage.SetPixel(i1, row, backColor);
-                                    finalImage.SetPixel(i1 + 1, row, backColor);
-                                    finalImage.SetPixel(i1 + 2, row, backColor);
-                                    finalImage.SetPixel(i1 + 3, row, backColor);
+                                    finalImage.SetPixel(column, row, backColor);
+                                    finalImage.SetPixel(column + 1, row, backColor);
+                                    finalImage.SetPixel(column + 2, row, backColor);
+                                    finalImage.SetPixel(column + 3, row, backColor);
                                 }
 
-                                i1 += 4;
+                                column += 4;
                             }
                         }
                         else
                         {
-                            while (i1 < finalImage.Width)
+                            while (column < finalImage.Width)
                             {
-                                finalImage.SetPixel(i1, row, drawColor);
-                                finalImage.SetPixel(i1 + 1, row, drawColor);
-                                finalImage.SetPixel(i1 + 2, row, backColor);
-                                finalImage.SetPixel(i1 + 3, row, backColor);
+                                finalImage.SetPixel(column, row, drawColor);
+                                finalImage.SetPixel(column + 1, row, drawColor);
+                                finalImage.SetPixel(column + 2, row, backColor);
+                                finalImage.SetPixel(column + 3, row, backColor);
 
-                                i1 += 4;
+                                column += 4;
                             }
                         }
                     }
@@ -1165,7 +1165,7 @@ namespace Belderen.BarCode
                     break;
                 case TYPE.RoyalMail:
                 case TYPE.Singapore4StatePostal:
-                    finalImage = new Bitmap((Bitmap)Properties.Resources.UnderConstruction);
+                    finalImage = new Bitmap(Properties.Resources.UnderConstruction);
                     break;
                 // Types not listed yield null, skipping the licence step and leaving _encodedImage
                 // as it was.
@@ -1471,14 +1471,14 @@ namespace Belderen.BarCode
                     // These types are returned unchanged, with no label and no DPI change.
                     return img;
                 case TYPE.ONECODE:
-                    Bitmap newImage1 = (Bitmap)LabelOneCode(img, licence, product);
-                    newImage1.SetResolution(_dpi, _dpi);
-                    return newImage1;
+                    Bitmap oneCodeImage = (Bitmap)LabelOneCode(img, licence, product);
+                    oneCodeImage.SetResolution(_dpi, _dpi);
+                    return oneCodeImage;
                 case TYPE.UPCA:
                 case TYPE.UCC12:
-                    Bitmap newImage2 = (Bitmap)LabelUPCA(img);
-                    newImage2.SetResolution(_dpi, _dpi);
-                    return newImage2;
+                    Bitmap upcaImage = (Bitmap)LabelUPCA(img);
+                    upcaImage.SetResolution(_dpi, _dpi);
+                    return upcaImage;
                 default:
                     throw new Exception(Properties.Resources.MissingEncodingType);
             }
@@ -1687,8 +1687,7 @@ namespace Belderen.BarCode
         public static Image DoEncode(TYPE iType, string data, string licence)
         {
             // Each call builds a fresh instance and returns the image its Encode made.
-            BarcodeLibrary b = new BarcodeLibrary();
-            return b.Encode(iType, data, licence);
+            return new BarcodeLibrary().Encode(iType, data, licence);
         }
 
         /// <summary>
@@ -1699,8 +1698,7 @@ namespace Belderen.BarCode
         /// <returns>An image of the barcode.</returns>
         public static Image DoEncode(TYPE iType, string data, double percent, string licence)
         {
-            BarcodeLibrary b = new BarcodeLibrary();
-            return b.Encode(iType, data, percent);
+            return new BarcodeLibrary().Encode(iType, data, percent);
         }
 
         /// <summary>
@@ -1711,8 +1709,7 @@ namespace Belderen.BarCode
         /// <returns>An image of the barcode.</returns>
         public static Image DoEncode(TYPE iType, string data, int width, int height, string licence)
         {
-            BarcodeLibrary b = new BarcodeLibrary();
-            return b.Encode(iType, data, width, height);
+            return new BarcodeLibrary().Encode(iType, data, width, height);
         }
 
         /// <summary>
@@ -1723,8 +1720,7 @@ namespace Belderen.BarCode
         /// <returns>An image of the barcode.</returns>
         public static Image DoEncode(TYPE iType, string data, Color drawColor, Color backColor, string licence)
         {
-            BarcodeLibrary b = new BarcodeLibrary();
-            return b.Encode(iType, data, drawColor, backColor, licence);
+            return new BarcodeLibrary().Encode(iType, data, drawColor, backColor, licence);
         }
 
         /// <summary>
@@ -1735,8 +1731,7 @@ namespace Belderen.BarCode
         /// <returns>An image of the barcode.</returns>
         public static Image DoEncode(TYPE iType, string data, Color drawColor, Color backColor, int width, int height, string licence)
         {
-            BarcodeLibrary b = new BarcodeLibrary();
-            return b.Encode(iType, data, drawColor, backColor, width, height, licence);
+            return new BarcodeLibrary().Encode(iType, data, drawColor, backColor, width, height, licence);
         }
 
         /// <summary>
@@ -1747,8 +1742,7 @@ namespace Belderen.BarCode
         /// <returns>An image of the barcode.</returns>
         public static Image DoEncode(TYPE iType, string data, Color drawColor, Color backColor, double percent, string licence)
         {
-            BarcodeLibrary b = new BarcodeLibrary();
-            return b.Encode(iType, data, drawColor, backColor, percent, licence);
+            return new BarcodeLibrary().Encode(iType, data, drawColor, backColor, percent, licence);
         }
     }
 }

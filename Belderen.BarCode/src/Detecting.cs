@@ -217,9 +217,9 @@ namespace Belderen.BarCode
             else if (!fMultiCode)
             {
                 DateTime timeStarted = DateTime.Now;
-                // The cast picks the constructor overload that takes a string.
-                BarcodeLibrary BarcodeLibrary = new BarcodeLibrary((string)null);
-                List<string> res = BarcodeLibrary.DetectBarcode(eType, (Bitmap)scalablePictureBoxPreview.Picture, "");
+                // Made without data: DetectBarcode needs only the picture.
+                BarcodeLibrary barcodeLibrary = new BarcodeLibrary(null);
+                List<string> res = barcodeLibrary.DetectBarcode(eType, (Bitmap)scalablePictureBoxPreview.Picture, "");
 
                 textBoxCodeDetect.Text = "";
                 DateTime timeEnded = DateTime.Now;
@@ -236,11 +236,11 @@ namespace Belderen.BarCode
 			{
 				textBoxCodeDetect.Text = "";
                 DateTime timeStarted = DateTime.Now;
-                BarcodeLibrary BarcodeLibrary = new BarcodeLibrary((string)null);
+                BarcodeLibrary barcodeLibrary = new BarcodeLibrary(null);
                 // Returns one entry per symbology. Entries with no hits are skipped. An entry with
                 // two texts prints its type followed by "#2: ", then one line per text, then a
                 // blank line.
-                List<BarcodeLibrary.DetectedBarcodes> lstTypes = BarcodeLibrary.DetectBarcode((Bitmap)scalablePictureBoxPreview.Picture, "");
+                List<BarcodeLibrary.DetectedBarcodes> lstTypes = barcodeLibrary.DetectBarcode((Bitmap)scalablePictureBoxPreview.Picture, "");
                 foreach (BarcodeLibrary.DetectedBarcodes codes in lstTypes)
                 {
                     if (codes.Barcodes.Count > 0)
@@ -293,7 +293,7 @@ namespace Belderen.BarCode
             try
             {
                 // Bitmap data is tried first; dropped files are loaded only when there is none.
-                scalablePictureBoxPreview.Picture = (Image)(Bitmap)e.Data.GetData(typeof(Bitmap));
+                scalablePictureBoxPreview.Picture = (Bitmap)e.Data.GetData(typeof(Bitmap));
                 if (scalablePictureBoxPreview.Picture != null)
                 {
                     this.Invalidate();
@@ -438,8 +438,7 @@ namespace Belderen.BarCode
             	{
             		// Uses ZXing's reader with default options. It ignores the symbology chosen in
             		// the combo box and does not go through BarcodeLibrary.
-            		var reader = new BarcodeReader();
-            		var result = reader.Decode(bmp);
+            		var result = new BarcodeReader().Decode(bmp);
             		if (result != null)
                 	{
                 		toolStripStatusLabel1.Text = result.BarcodeFormat.ToString();
@@ -510,8 +509,7 @@ namespace Belderen.BarCode
         void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            About ab = new About();
-            ab.ShowDialog(this);
+            new About().ShowDialog(this);
         }
         void copyToolStripMenuItem_Click(object sender, EventArgs e)
         {
