@@ -402,15 +402,15 @@ public class ImageIO
             bitmap.PixelFormat);
         // The buffer size is stride times height; for example a stride of 12 and a height of 4
         // gives 48 bytes, including any row padding.
-        var num = bmpdata.Stride * bmpdata.Height;
-        var array = new byte[num];
+        var byteCount = bmpdata.Stride * bmpdata.Height;
+        var pixelData = new byte[byteCount];
         //  gets RGB values
-        System.Runtime.InteropServices.Marshal.Copy(bmpdata.Scan0, array, 0, num);
+        System.Runtime.InteropServices.Marshal.Copy(bmpdata.Scan0, pixelData, 0, byteCount);
         bitmap.UnlockBits(bmpdata);
         var newImage = new Bitmap(bitmap.Width, bitmap.Height);
         var newbmpdata = newImage.LockBits(new Rectangle(new Point(), newImage.Size), ImageLockMode.ReadWrite,
             bitmap.PixelFormat);
-        System.Runtime.InteropServices.Marshal.Copy(array, 0, newbmpdata.Scan0, array.Length);
+        System.Runtime.InteropServices.Marshal.Copy(pixelData, 0, newbmpdata.Scan0, pixelData.Length);
         newImage.UnlockBits(newbmpdata);
         bitmap.Dispose();
         return newImage;

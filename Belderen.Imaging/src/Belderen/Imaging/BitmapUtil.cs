@@ -406,37 +406,37 @@ namespace Belderen.Imaging
       {
          // Number of pixels left over after the full 8-pixel groups of a row; for a width of 13
          // this is 5.
-         int parameterCounter2 = _width % 8;
+         int remainder = _width % 8;
          for (int i = 0; i < height; i++)
          {
-            int parameterCounter3 = 0;
+            int column = 0;
 
             // Each byte holds eight pixels with the leftmost pixel in the most significant bit.
-            while (parameterCounter3 <= _width - 8)
+            while (column <= _width - 8)
             {
-               byte value = _pictureData[i * _stride + parameterCounter3 / 8];
-               color[parameterCounter3, i] = _colorPalette.Entries[(value & 128) / 128];
-               color[parameterCounter3 + 1, i] = _colorPalette.Entries[(value & 64) / 64];
-               color[parameterCounter3 + 2, i] = _colorPalette.Entries[(value & 32) / 32];
-               color[parameterCounter3 + 3, i] = _colorPalette.Entries[(value & 16) / 16];
-               color[parameterCounter3 + 4, i] = _colorPalette.Entries[(value & 8) / 8];
-               color[parameterCounter3 + 5, i] = _colorPalette.Entries[(value & 4) / 4];
-               color[parameterCounter3 + 6, i] = _colorPalette.Entries[(value & 2) / 2];
-               color[parameterCounter3 + 7, i] = _colorPalette.Entries[value & 1];
-               parameterCounter3 += 8;
+               byte value = _pictureData[i * _stride + column / 8];
+               color[column, i] = _colorPalette.Entries[(value & 128) / 128];
+               color[column + 1, i] = _colorPalette.Entries[(value & 64) / 64];
+               color[column + 2, i] = _colorPalette.Entries[(value & 32) / 32];
+               color[column + 3, i] = _colorPalette.Entries[(value & 16) / 16];
+               color[column + 4, i] = _colorPalette.Entries[(value & 8) / 8];
+               color[column + 5, i] = _colorPalette.Entries[(value & 4) / 4];
+               color[column + 6, i] = _colorPalette.Entries[(value & 2) / 2];
+               color[column + 7, i] = _colorPalette.Entries[value & 1];
+               column += 8;
             }
 
-            if (parameterCounter2 == 0)
+            if (remainder == 0)
                continue;
 
             // The last, partly used byte is read with a mask that starts at 128 and halves for
             // each further pixel.
-            byte value2 = _pictureData[i * _stride + parameterCounter3 / 8];
-            int value3 = 128;
-            for (int j = 0; j < parameterCounter2; j++)
+            byte lastValue = _pictureData[i * _stride + column / 8];
+            int mask = 128;
+            for (int j = 0; j < remainder; j++)
             {
-               color[parameterCounter3 + j, i] = _colorPalette.Entries[(value2 & value3) / value3];
-               value3 /= 2;
+               color[column + j, i] = _colorPalette.Entries[(lastValue & mask) / mask];
+               mask /= 2;
             }
          }
       }
