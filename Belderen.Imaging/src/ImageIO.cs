@@ -129,10 +129,9 @@ public class ImageIO
             // back, so callers get null for it just as for a failed load.
             if (EdiFactIO.IsEdifact(filename))
             {
-                var empty = string.Empty;
                 var kavmEdrpt = EdiFactIO.ReadMedRpt(filename);
                 var edifactViewer = new EdifactViewer();
-                edifactViewer.FillDataFromObject(kavmEdrpt, empty);
+                edifactViewer.FillDataFromObject(kavmEdrpt, string.Empty);
                 edifactViewer.ShowDialog();
                 return null;
             }
@@ -238,8 +237,7 @@ public class ImageIO
 
         if (DialogResult.OK == openFileDialog.ShowDialog())
         {
-            var fileNames = openFileDialog.FileNames;
-            foreach (var item in fileNames)
+            foreach (var item in openFileDialog.FileNames)
             {
                 list.Add(item);
             }
@@ -262,9 +260,7 @@ public class ImageIO
             FilterIndex = 2
         };
 
-        var dr = saveFileDialog.ShowDialog();
-
-        if (DialogResult.OK == dr)
+        if (DialogResult.OK == saveFileDialog.ShowDialog())
         {
             return saveFileDialog.FileName;
         }

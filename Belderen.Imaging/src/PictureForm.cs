@@ -201,7 +201,7 @@ using Belderen.Imaging.Filter;
             // Always shows the first entry of _images, so the list must exist and hold at least
             // one element or this line throws. Called after each add in LoadImages and when a drag
             // leaves the picture box.
-            scalablePictureBox1.Picture = (Image)_images[0];
+            scalablePictureBox1.Picture = _images[0];
         }
 
         /// <summary>
@@ -826,7 +826,7 @@ using Belderen.Imaging.Filter;
                 {
                     // This overload of ImageIO.Save is the Save As path and returns the chosen
                     // name, or an empty string when none was chosen.
-                    string filename = ImageIO.Save((Image)CurrentUsedBitmap);
+                    string filename = ImageIO.Save(CurrentUsedBitmap);
                     if (!string.IsNullOrEmpty(filename))
                     {
 

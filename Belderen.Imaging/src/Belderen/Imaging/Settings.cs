@@ -102,7 +102,7 @@ namespace Belderen.Imaging
 				string Version = System.Diagnostics.FileVersionInfo.GetVersionInfo(PathName).FileVersion.ToString();
 				string AppName = System.Diagnostics.FileVersionInfo.GetVersionInfo(PathName).ProductName.ToString();
 
-				int result=(int)new Belderen.Tools.ErrorForm(ex,String.Empty,Version,AppName,PathName).ShowDialog();
+				new Belderen.Tools.ErrorForm(ex,String.Empty,Version,AppName,PathName).ShowDialog();
 
 			}//catch
 		}//LoadAllConfig
@@ -140,7 +140,7 @@ namespace Belderen.Imaging
 				string Version = System.Diagnostics.FileVersionInfo.GetVersionInfo(PathName).FileVersion.ToString();
 				string AppName = System.Diagnostics.FileVersionInfo.GetVersionInfo(PathName).ProductName.ToString();
 
-				int result=(int)new Belderen.Tools.ErrorForm(ex,String.Empty,Version,AppName,PathName).ShowDialog();
+				new Belderen.Tools.ErrorForm(ex,String.Empty,Version,AppName,PathName).ShowDialog();
 
 			}//catch
 		}//Save
@@ -193,7 +193,7 @@ namespace Belderen.Imaging
 				string Version = System.Diagnostics.FileVersionInfo.GetVersionInfo(PathName).FileVersion.ToString();
 				string AppName = System.Diagnostics.FileVersionInfo.GetVersionInfo(PathName).ProductName.ToString();
 
-				int result=(int)new Belderen.Tools.ErrorForm(ex,String.Empty,Version,AppName,PathName).ShowDialog();
+				new Belderen.Tools.ErrorForm(ex,String.Empty,Version,AppName,PathName).ShowDialog();
 
 			}//catch
 			finally
