@@ -129,9 +129,9 @@ public class ImageIO
             // back, so callers get null for it just as for a failed load.
             if (EdiFactIO.IsEdifact(filename))
             {
-                var kavmEdrpt = EdiFactIO.ReadMedRpt(filename);
+                var medicalReport = EdiFactIO.ReadMedRpt(filename);
                 var edifactViewer = new EdifactViewer();
-                edifactViewer.FillDataFromObject(kavmEdrpt, string.Empty);
+                edifactViewer.FillDataFromObject(medicalReport, string.Empty);
                 edifactViewer.ShowDialog();
                 return null;
             }
