@@ -47,7 +47,7 @@ using System.Windows.Forms;
         /// </summary>
         private int _pagecounter=1;
         private readonly double Zoom = 1;
-        private Color hls1Selected = Color.Aqua;
+        private Color hslPickerColor = Color.Aqua;
 
         ///************************************************************************
         // Loads a picture into the panel and sets the panel's size to the picture's

@@ -2634,10 +2634,10 @@ using Belderen.Imaging.Filter;
                 Belderen.Imaging.Filter.HSLColorPicker hlsColorPicker = new Belderen.Imaging.Filter.HSLColorPicker();
                 // The picker opens on the last colour chosen, initially Aqua. The colour is only
                 // remembered and is never applied to the image.
-                hlsColorPicker.SelectedColor = hls1Selected;
+                hlsColorPicker.SelectedColor = hslPickerColor;
                 if (hlsColorPicker.ShowDialog() == DialogResult.OK)
                 {
-                    hls1Selected = hlsColorPicker.SelectedColor;
+                    hslPickerColor = hlsColorPicker.SelectedColor;
                 }
             }
             }
