@@ -60,7 +60,7 @@ namespace Belderen.Imaging
                 o.Write(0); o.Write(0); o.Write(w - 1); o.Write(h - 1);
                 o.Write(0); o.Write(0); o.Write(0); o.Write(0); o.Write(w); o.Write(h);
                 o.Write(80); o.Write(40); o.Write(120); o.Write(bits.Length);
-                o.Write(0); o.Write(0x00CC0020); o.Write(w); o.Write(h);
+                o.Write(0); o.Write((uint)Gdi32Invoke.TernaryRasterOperations.SRCCOPY); o.Write(w); o.Write(h);
                 WriteInfo(o, w, h, 24, bits.Length);
                 o.Write(bits);
                 // EMR_EOF
