@@ -201,7 +201,7 @@ using Belderen.Imaging.Filter;
             // Always shows the first entry of _images, so the list must exist and hold at least
             // one element or this line throws. Called after each add in LoadImages and when a drag
             // leaves the picture box.
-            scalablePictureBox1.Picture = (Image)_images[0];
+            scalablePictureBox1.Picture = _images[0];
         }
 
         /// <summary>
@@ -826,7 +826,7 @@ using Belderen.Imaging.Filter;
                 {
                     // This overload of ImageIO.Save is the Save As path and returns the chosen
                     // name, or an empty string when none was chosen.
-                    string filename = ImageIO.Save((Image)CurrentUsedBitmap);
+                    string filename = ImageIO.Save(CurrentUsedBitmap);
                     if (!string.IsNullOrEmpty(filename))
                     {
 
@@ -2634,10 +2634,10 @@ using Belderen.Imaging.Filter;
                 Belderen.Imaging.Filter.HSLColorPicker hlsColorPicker = new Belderen.Imaging.Filter.HSLColorPicker();
                 // The picker opens on the last colour chosen, initially Aqua. The colour is only
                 // remembered and is never applied to the image.
-                hlsColorPicker.SelectedColor = hls1Selected;
+                hlsColorPicker.SelectedColor = hslPickerColor;
                 if (hlsColorPicker.ShowDialog() == DialogResult.OK)
                 {
-                    hls1Selected = hlsColorPicker.SelectedColor;
+                    hslPickerColor = hlsColorPicker.SelectedColor;
                 }
             }
             }
