@@ -138,7 +138,7 @@ using Belderen.ScalablePictureBox;
             this.toolStripButtonTurnRight = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonTurnLeft = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonFlipHorizontal = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButtonRotateVertical = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonFlipVertical = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonInvert = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonGreyscale = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonBrightness = new System.Windows.Forms.ToolStripButton();
@@ -974,7 +974,7 @@ using Belderen.ScalablePictureBox;
             this.toolStripButtonTurnRight,
             this.toolStripButtonTurnLeft,
             this.toolStripButtonFlipHorizontal,
-            this.toolStripButtonRotateVertical,
+            this.toolStripButtonFlipVertical,
             this.toolStripButtonInvert,
             this.toolStripButtonGreyscale,
             this.toolStripButtonBrightness,
@@ -1109,16 +1109,16 @@ using Belderen.ScalablePictureBox;
             this.toolStripButtonFlipHorizontal.ToolTipText = "Rotate horizontal";
             this.toolStripButtonFlipHorizontal.Click += new System.EventHandler(this.toolStripButtonFlipHorizontal_Click);
             // 
-            // toolStripButtonRotateVertical
+            // toolStripButtonFlipVertical
             // 
-            this.toolStripButtonRotateVertical.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonRotateVertical.Image = global::Belderen.Imaging.Properties.Resources.layout_vertical;
-            this.toolStripButtonRotateVertical.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButtonRotateVertical.Name = "toolStripButtonRotateVertical";
-            this.toolStripButtonRotateVertical.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButtonRotateVertical.Text = "toolStripButtonRotateVertical";
-            this.toolStripButtonRotateVertical.ToolTipText = "Rotate vertical";
-            this.toolStripButtonRotateVertical.Click += new System.EventHandler(this.toolStripButtonRotateVertical_Click);
+            this.toolStripButtonFlipVertical.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonFlipVertical.Image = global::Belderen.Imaging.Properties.Resources.layout_vertical;
+            this.toolStripButtonFlipVertical.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButtonFlipVertical.Name = "toolStripButtonFlipVertical";
+            this.toolStripButtonFlipVertical.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButtonFlipVertical.Text = "toolStripButtonRotateVertical";
+            this.toolStripButtonFlipVertical.ToolTipText = "Rotate vertical";
+            this.toolStripButtonFlipVertical.Click += new System.EventHandler(this.toolStripButtonFlipVertical_Click);
             // 
             // toolStripButtonInvert
             // 
@@ -1380,10 +1380,10 @@ using Belderen.ScalablePictureBox;
         private System.Windows.Forms.ToolStripButton toolStripButtonResize;
         /// <summary>
         /// The designer tooltip reads "Rotate horizontal", but AppLanguage replaces it with the
-        /// localised Horizontal text. Clicking it calls RotateHorizonal, which flips.
+        /// localised Horizontal text. Clicking it calls FlipHorizontal.
         /// </summary>
         private System.Windows.Forms.ToolStripButton toolStripButtonFlipHorizontal;
-        private System.Windows.Forms.ToolStripButton toolStripButtonRotateVertical;
+        private System.Windows.Forms.ToolStripButton toolStripButtonFlipVertical;
         /// <summary>
         /// Written by ShowImageinfo, the page counter, paste and page loads; currentDirInfo shows
         /// the opened path.

@@ -181,7 +181,7 @@ using Belderen.Imaging.Filter;
             toolStripButtonUndo.ToolTipText = Belderen.Imaging.Properties.Resources.Menu_Undo.Replace("&", "");
             toolStripButtonResize.ToolTipText = Belderen.Imaging.Properties.Resources.Menu_Resize.Replace("&", "");
             toolStripButtonFlipHorizontal.ToolTipText = Belderen.Imaging.Properties.Resources.Menu_Horizontal.Replace("&", "");
-            toolStripButtonRotateVertical.ToolTipText = Belderen.Imaging.Properties.Resources.Menu_Vertical.Replace("&", "");
+            toolStripButtonFlipVertical.ToolTipText = Belderen.Imaging.Properties.Resources.Menu_Vertical.Replace("&", "");
             toolStripButtonInvert.ToolTipText = Belderen.Imaging.Properties.Resources.Menu_Invert.Replace("&", "");
             toolStripButtonGreyscale.ToolTipText = Belderen.Imaging.Properties.Resources.Menu_GreyScale.Replace("&", "");
             toolStripButtonBrightness.ToolTipText = Belderen.Imaging.Properties.Resources.Menu_Brightness.Replace("&", "");
@@ -461,7 +461,7 @@ using Belderen.Imaging.Filter;
 
         #region Edit
 
-        private void RotateHorizonal()
+        private void FlipHorizontal()
         {
             try
             {
@@ -498,7 +498,7 @@ using Belderen.Imaging.Filter;
             }
         }
 
-        private void RotateVertical()
+        private void FlipVertical()
         {
             try
             {
@@ -2067,7 +2067,7 @@ using Belderen.Imaging.Filter;
         /// <param name="e"></param>
         private void horzToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            RotateHorizonal();
+            FlipHorizontal();
             ShowImageinfo(CurrentUsedBitmap);
             
         }
@@ -2079,7 +2079,7 @@ using Belderen.Imaging.Filter;
         private void vertToolStripMenuItem_Click(object sender, EventArgs e)
         {
 
-            RotateVertical();
+            FlipVertical();
             ShowImageinfo(CurrentUsedBitmap);
 
         }
@@ -2934,12 +2934,12 @@ using Belderen.Imaging.Filter;
 
         private void toolStripButtonFlipHorizontal_Click(object sender, EventArgs e)
         {
-            RotateHorizonal();
+            FlipHorizontal();
         }
 
-        private void toolStripButtonRotateVertical_Click(object sender, EventArgs e)
+        private void toolStripButtonFlipVertical_Click(object sender, EventArgs e)
         {
-            RotateVertical();
+            FlipVertical();
         }
 
         private void toolStripButton2_Click(object sender, EventArgs e)

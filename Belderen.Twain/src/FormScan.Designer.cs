@@ -77,7 +77,7 @@ namespace Belderen.Twain
             this.toolStripButtonUndo = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator9 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripButtonFlipHorizontal = new System.Windows.Forms.ToolStripButton();
-            this.toolStripButtonRotateVertical = new System.Windows.Forms.ToolStripButton();
+            this.toolStripButtonFlipVertical = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator10 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStripButtonInvert = new System.Windows.Forms.ToolStripButton();
             this.toolStripButtonGreyscale = new System.Windows.Forms.ToolStripButton();
@@ -336,7 +336,7 @@ namespace Belderen.Twain
             this.toolStripButtonUndo,
             this.toolStripSeparator9,
             this.toolStripButtonFlipHorizontal,
-            this.toolStripButtonRotateVertical,
+            this.toolStripButtonFlipVertical,
             this.toolStripSeparator10,
             this.toolStripButtonInvert,
             this.toolStripButtonGreyscale,
@@ -507,16 +507,16 @@ namespace Belderen.Twain
             this.toolStripButtonFlipHorizontal.ToolTipText = "Rotate horizontal";
             this.toolStripButtonFlipHorizontal.Click += new System.EventHandler(this.toolStripButtonFlipHorizontal_Click);
             // 
-            // toolStripButtonRotateVertical
+            // toolStripButtonFlipVertical
             // 
-            this.toolStripButtonRotateVertical.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.toolStripButtonRotateVertical.Image = global::Belderen.Twain.Properties.Resources.layout_vertical;
-            this.toolStripButtonRotateVertical.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.toolStripButtonRotateVertical.Name = "toolStripButtonRotateVertical";
-            this.toolStripButtonRotateVertical.Size = new System.Drawing.Size(23, 22);
-            this.toolStripButtonRotateVertical.Text = "toolStripButtonRotateVertical";
-            this.toolStripButtonRotateVertical.ToolTipText = "Rotate vertical";
-            this.toolStripButtonRotateVertical.Click += new System.EventHandler(this.toolStripButtonRotateVertical_Click);
+            this.toolStripButtonFlipVertical.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.toolStripButtonFlipVertical.Image = global::Belderen.Twain.Properties.Resources.layout_vertical;
+            this.toolStripButtonFlipVertical.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.toolStripButtonFlipVertical.Name = "toolStripButtonFlipVertical";
+            this.toolStripButtonFlipVertical.Size = new System.Drawing.Size(23, 22);
+            this.toolStripButtonFlipVertical.Text = "toolStripButtonRotateVertical";
+            this.toolStripButtonFlipVertical.ToolTipText = "Rotate vertical";
+            this.toolStripButtonFlipVertical.Click += new System.EventHandler(this.toolStripButtonFlipVertical_Click);
             // 
             // toolStripSeparator10
             // 
@@ -810,7 +810,7 @@ namespace Belderen.Twain
         private ToolStripButton toolStripButtonCopyStation;
         private ToolStripSeparator toolStripSeparator8;
         private ToolStripButton toolStripButtonFlipHorizontal;
-        private ToolStripButton toolStripButtonRotateVertical;
+        private ToolStripButton toolStripButtonFlipVertical;
         private ToolStripSeparator toolStripSeparator9;
         private ToolStripButton toolStripButtonUndo;
         private Label LabelRotateImage;

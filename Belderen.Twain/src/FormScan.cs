@@ -168,7 +168,7 @@ namespace Belderen.Twain
             this.toolStripButtonCopyStation.ToolTipText = Properties.Resources.Menu_CopyStation.Replace("&", "");
 
             this.toolStripButtonFlipHorizontal.ToolTipText = Properties.Resources.Menu_Horizontal.Replace("&", "");
-            this.toolStripButtonRotateVertical.ToolTipText = Properties.Resources.Menu_Vertical.Replace("&", "");
+            this.toolStripButtonFlipVertical.ToolTipText = Properties.Resources.Menu_Vertical.Replace("&", "");
             this.toolStripButtonUndo.ToolTipText = Properties.Resources.Menu_Undo.Replace("&", "");
             this.toolStripButtonInvert.ToolTipText = Properties.Resources.Menu_Invert.Replace("&", "");
             this.toolStripButtonGreyscale.ToolTipText = Properties.Resources.Menu_GreyScale.Replace("&", "");
@@ -607,7 +607,7 @@ namespace Belderen.Twain
             ev.HasMorePages = false;
         }
 
-        private void RotateHorizonal()
+        private void FlipHorizontal()
         {
             try
             {
@@ -644,7 +644,7 @@ namespace Belderen.Twain
 
         }
 
-        private void RotateVertical()
+        private void FlipVertical()
         {
             try
             {
@@ -1102,12 +1102,12 @@ namespace Belderen.Twain
 
         private void toolStripButtonFlipHorizontal_Click(object sender, EventArgs e)
         {
-            RotateHorizonal();
+            FlipHorizontal();
         }
 
-        private void toolStripButtonRotateVertical_Click(object sender, EventArgs e)
+        private void toolStripButtonFlipVertical_Click(object sender, EventArgs e)
         {
-            RotateVertical();
+            FlipVertical();
         }
 
         private void toolStripButtonUndo_Click(object sender, EventArgs e)
